@@ -1,0 +1,155 @@
+using System.Windows.Forms;
+using System.Diagnostics;
+using System.Xml;
+
+namespace JobFile
+{
+    /// <summary>
+    /// Settings for an RTP multicast destination. It mirrors RTP push, with a multicast address and
+    /// port and no password.
+    /// </summary>
+    public class HelixRTPMulticastDestination : Destination
+    {
+        /// <summary>
+        /// This flag is neither cloned nor loaded, so it keeps its default on copies.
+        /// </summary>
+        public bool SupportAdvancedSettings = false;
+
+        public string MulticastAddress = "";
+        public int MulticastPort = 5004;
+        public TransportEnum Transport = TransportEnum.UDP;
+        public int ReconnectInterval = 30;
+        public bool AcceptResends = true;
+        public int StatisticsUpdateInterval = 30;
+
+        public string SDPFilename = "";
+
+        /// <summary>
+        /// Transport and SupportAdvancedSettings are not copied, so a clone takes their defaults.
+        /// </summary>
+        public override Destination Clone()
+        {
+            HelixRTPMulticastDestination res = new HelixRTPMulticastDestination();
+            res.Name = Name;
+            res.UniqueID = UniqueID;
+            res.Streamname = Streamname;
+            res.MulticastAddress = MulticastAddress;
+            res.MulticastPort = MulticastPort;
+            res.ReconnectInterval = ReconnectInterval;
+            res.AcceptResends = AcceptResends;
+            res.StatisticsUpdateInterval = StatisticsUpdateInterval;
+            res.SDPFilename = SDPFilename;
+            return res;
+        }
+
+        /// <summary>
+        /// RTP has no login, so an empty password and false are reported.
+        /// </summary>
+        public override string GetPassword()
+        {
+            return "";
+        }
+
+        public override bool GetSavePassword()
+        {
+            return false;
+        }
+
+        public override bool DeserializeFromTree(XmlNode node)
+        {
+            if (!base.DeserializeFromTree(node))
+                return false;
+            MulticastAddress = node.GetAttributeString("", "MulticastAddress", "");
+            MulticastAddress = ToAddress(MulticastAddress);
+            MulticastPort = node.GetAttributeInt("", "MulticastPort", 5004);
+            // An odd port is raised to the next even number, for example 5005 becomes 5006.
+            if ((MulticastPort & 1) == 1)
+                MulticastPort += 1;
+            // These values are read only when advanced settings are supported; otherwise the
+            // fields keep their current values.
+            if (SupportAdvancedSettings)
+            {
+                ReconnectInterval = node.GetAttributeInt("", "ReconnectInterval", 30);
+                AcceptResends = node.GetAttributeBool("", "AcceptResends", true);
+                StatisticsUpdateInterval = node.GetAttributeInt("", "StatisticsUpdateInterval", 30);
+            }
+
+            SDPFilename = node.GetAttributeString("", "SDPFilename", "");
+
+            return true;
+        }
+
+        /// <summary>
+        /// Transport is written but not read back, so on load it always reverts to its default.
+        /// </summary>
+        public override XmlNode SerializeToTree(Output.OutputTypeEnum outputType, XmlNode destinationsNode, bool forceSave, Top.SerializeFormat format)
+        {
+            XmlNode destinationNode = base.SerializeToTree(outputType, destinationsNode, forceSave, format);
+            destinationNode.SetAttributeString("", "xsi:type", "RTPMulticastPushServer");
+            destinationNode.SetAttributeString("", "MulticastAddress", ToAddress(MulticastAddress));
+            destinationNode.SetAttributeInt("", "MulticastPort", MulticastPort);
+            destinationNode.SetAttributeString("", "Transport", TransportToText(Transport));
+            if (SupportAdvancedSettings)
+            {
+                destinationNode.SetAttributeInt("", "ReconnectInterval", ReconnectInterval);
+                destinationNode.SetAttributeBool("", "AcceptResends", AcceptResends);
+                destinationNode.SetAttributeInt("", "StatisticsUpdateInterval", StatisticsUpdateInterval);
+            }
+            destinationNode.SetAttributeString("", "SDPFilename", SDPFilename);
+
+            return destinationNode;
+        }
+
+        /// <summary>
+        /// Only an RTP push source supplies the port and the SDP file name. Note that its port is
+        /// taken as it is, with no even-port adjustment, which happens only on load.
+        /// </summary>
+        public override void ImportValuesFrom(Destination destination)
+        {
+            base.ImportValuesFrom(destination);
+            HelixPushDestination d1 = destination as HelixPushDestination;
+            HelixAdvancedPushDestination d2 = destination as HelixAdvancedPushDestination;
+            HelixMulticastDestination d3 = destination as HelixMulticastDestination;
+            HelixPullDestination d4 = destination as HelixPullDestination;
+            HelixRTPPushDestination d5 = destination as HelixRTPPushDestination;
+            HelixRTPMulticastDestination d6 = destination as HelixRTPMulticastDestination;
+            if (d1 != null)
+            {
+                MulticastAddress = d1.Address;
+                ReconnectInterval = d1.ReconnectInterval;
+                StatisticsUpdateInterval = d1.StatisticsUpdateInterval;
+                AcceptResends = d1.AcceptResends;
+            }
+            else if (d2 != null)
+            {
+                MulticastAddress = d2.Address;
+                ReconnectInterval = d2.ReconnectInterval;
+                AcceptResends = d2.AcceptResends;
+            }
+            else if (d3 != null)
+            {
+                MulticastAddress = d3.MulticastAddress;
+                ReconnectInterval = d3.ReconnectInterval;
+            }
+            else if (d4 != null)
+            {
+                MulticastAddress = d4.EncoderAddress;
+                ReconnectInterval = d4.KeepAliveTimeout;
+            }
+            else if (d5 != null)
+            {
+                MulticastAddress = d5.Address;
+                MulticastPort = d5.Port;
+                ReconnectInterval = d5.ReconnectInterval;
+                AcceptResends = d5.AcceptResends;
+                StatisticsUpdateInterval = d5.StatisticsUpdateInterval;
+                SDPFilename = d5.SDPFilename;
+            }
+            else if (d6 != null)
+            {
+            }
+            else
+                Debug.Assert(false);
+        }
+    }
+}
