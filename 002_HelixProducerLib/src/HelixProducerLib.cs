@@ -210,6 +210,120 @@ namespace HelixProducerLib
         [System.Runtime.InteropServices.DispId(92)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         HelixProducerLib.ProgramMapTable[] GetProgramMapTable([System.Runtime.InteropServices.In()] HelixProducerLib.MpegTS mpeg2ts);
+        
+        // The properties, in DispId order; 001's wrapper reads and writes each of them.
+        [System.Runtime.InteropServices.DispId(1)]
+        string VersionString { get; }
+        [System.Runtime.InteropServices.DispId(2)]
+        int MajorVersion { get; }
+        [System.Runtime.InteropServices.DispId(3)]
+        int MinorVersion { get; }
+        [System.Runtime.InteropServices.DispId(4)]
+        double JobDuration { get; }
+        [System.Runtime.InteropServices.DispId(5)]
+        double ElapsedDuration { get; }
+        [System.Runtime.InteropServices.DispId(6)]
+        double JobStartTime { get; }
+        [System.Runtime.InteropServices.DispId(7)]
+        bool IsRunning { get; }
+        [System.Runtime.InteropServices.DispId(8)]
+        bool IsReady { get; }
+        [System.Runtime.InteropServices.DispId(9)]
+        string JobFilename { get; set; }
+        [System.Runtime.InteropServices.DispId(10)]
+        string JobXMLString { get; set; }
+        [System.Runtime.InteropServices.DispId(11)]
+        double AudioGain { get; set; }
+        [System.Runtime.InteropServices.DispId(22)]
+        string LogFilename { get; set; }
+        [System.Runtime.InteropServices.DispId(23)]
+        string LogFileCategory { get; set; }
+        [System.Runtime.InteropServices.DispId(24)]
+        string LogEventsCategory { get; set; }
+        [System.Runtime.InteropServices.DispId(25)]
+        bool DoLogEvents { get; set; }
+        [System.Runtime.InteropServices.DispId(27)]
+        string TempDirectory { get; set; }
+        [System.Runtime.InteropServices.DispId(28)]
+        string AudiencesDirectory { get; set; }
+        [System.Runtime.InteropServices.DispId(29)]
+        string ServersDirectory { get; set; }
+        [System.Runtime.InteropServices.DispId(30)]
+        string CodecMappingFilename { get; set; }
+        [System.Runtime.InteropServices.DispId(34)]
+        bool EnableRealMediaEvents { get; set; }
+        [System.Runtime.InteropServices.DispId(37)]
+        bool ShowInputAudio { get; set; }
+        [System.Runtime.InteropServices.DispId(38)]
+        bool ShowInputVideo { get; set; }
+        [System.Runtime.InteropServices.DispId(39)]
+        bool ShowPrefilteredAudio { get; set; }
+        [System.Runtime.InteropServices.DispId(40)]
+        bool ShowPrefilteredVideo { get; set; }
+        [System.Runtime.InteropServices.DispId(41)]
+        bool ShowOutputAudio { get; set; }
+        [System.Runtime.InteropServices.DispId(42)]
+        bool ShowOutputVideo { get; set; }
+        [System.Runtime.InteropServices.DispId(43)]
+        bool EnableInputAudio { get; set; }
+        [System.Runtime.InteropServices.DispId(44)]
+        bool EnableInputVideo { get; set; }
+        [System.Runtime.InteropServices.DispId(45)]
+        bool EnablePrefilteredAudio { get; set; }
+        [System.Runtime.InteropServices.DispId(46)]
+        bool EnablePrefilteredVideo { get; set; }
+        [System.Runtime.InteropServices.DispId(47)]
+        bool EnableOutputAudio { get; set; }
+        [System.Runtime.InteropServices.DispId(48)]
+        bool EnableOutputVideo { get; set; }
+        [System.Runtime.InteropServices.DispId(49)]
+        eVideoScaleMode PrefilteredVideoScaleMode { get; set; }
+        [System.Runtime.InteropServices.DispId(50)]
+        int CurrentlyDisplayedOutputIndex { get; set; }
+        [System.Runtime.InteropServices.DispId(51)]
+        string CurrentlyDisplayedOutputName { get; set; }
+        [System.Runtime.InteropServices.DispId(52)]
+        int CurrentlyDisplayedAudienceIndex { get; set; }
+        [System.Runtime.InteropServices.DispId(53)]
+        string CurrentlyDisplayedAudienceName { get; set; }
+        [System.Runtime.InteropServices.DispId(57)]
+        bool IsInputSeekable { get; }
+        [System.Runtime.InteropServices.DispId(58)]
+        double CurrentInputTime { get; set; }
+        [System.Runtime.InteropServices.DispId(64)]
+        PrefilterVideoCropSettings PrefilterVideoCropSettings { get; set; }
+        [System.Runtime.InteropServices.DispId(65)]
+        PrefilterVideoResizeSettings PrefilterVideoResizeSettings { get; set; }
+        [System.Runtime.InteropServices.DispId(66)]
+        string LicenseXML { get; }
+        [System.Runtime.InteropServices.DispId(67)]
+        string MachineID { get; }
+        [System.Runtime.InteropServices.DispId(68)]
+        HelixProducerStats Statistics { get; }
+        [System.Runtime.InteropServices.DispId(69)]
+        int StatisticsUpdateInterval { get; set; }
+        [System.Runtime.InteropServices.DispId(70)]
+        HelixProducerSourceProperties sourceProperties { get; }
+        [System.Runtime.InteropServices.DispId(71)]
+        string SettingsAdvisorMessageFile { get; set; }
+        [System.Runtime.InteropServices.DispId(79)]
+        double StartPosition { get; set; }
+        [System.Runtime.InteropServices.DispId(80)]
+        double EndPosition { get; set; }
+        [System.Runtime.InteropServices.DispId(81)]
+        string AudioCodecSettingsFile { get; set; }
+        [System.Runtime.InteropServices.DispId(82)]
+        string VideoCodecSettingsFile { get; set; }
+        [System.Runtime.InteropServices.DispId(83)]
+        PrefilterVideoDeinterlaceSettings PrefilterVideoDeinterlaceSettings { get; set; }
+        [System.Runtime.InteropServices.DispId(84)]
+        PrefilterVideoNoiseReductionSettings PrefilterVideoNoiseReductionSettings { get; set; }
+        [System.Runtime.InteropServices.DispId(85)]
+        PrefilterVideoBlackLevelSettings PrefilterVideoBlackLevelSettings { get; set; }
+        [System.Runtime.InteropServices.DispId(86)]
+        PrefilterLogoOverlaySettings PrefilterLogoOverlaySettings { get; set; }
+        [System.Runtime.InteropServices.DispId(87)]
+        HelixProducerPreferenceProperties HelixProducerPreferenceProperties { get; set; }
     }
     
     /// <summary>

@@ -130,6 +130,7 @@ namespace HelixProducerLib
         public virtual extern string GetDurationAsString();
     }
 
+#if HELIX_COCLASS
     [ComImport]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("66F8592D-33E8-11D7-8A24-00045A785B71")]
@@ -269,4 +270,5 @@ namespace HelixProducerLib
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x5c)]
         public virtual extern ProgramMapTable[] GetProgramMapTable([In] MpegTS mpeg2ts);
     }
+#endif
 }

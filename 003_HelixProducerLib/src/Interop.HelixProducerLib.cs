@@ -14,6 +14,7 @@ namespace HelixProducerLib
     {
     }
 
+#if !HELIX_002
     /// <summary>
     /// This is ComImport with no managed bodies. Every extern member is routed through the runtime
     /// to the COM object, and each DispId must agree with the one on IDuration.
@@ -327,4 +328,5 @@ namespace HelixProducerLib
         [MarshalAs(UnmanagedType.BStr)]
         public string FunctionalArea;
     }
+#endif
 }

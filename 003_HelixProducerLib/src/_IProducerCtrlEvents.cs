@@ -114,7 +114,10 @@ namespace HelixProducerLib
     {
         hxOverlayCroppedOnInput = 0,
         hxCroppedAndResizeOnly = 1,
-        hxCroppedAndResizeOnlyAtInputScale = 2
+        hxCroppedAndResizeOnlyAtInputScale = 2,
+        // The preview scale modes lannera sets for the input and output previews.
+        eScaleModeFixed = 3,
+        eScaleModeStretch = 4
     }
 
     /// <summary>

@@ -360,7 +360,7 @@ namespace lannera
 			Log.LogEvent("Producer_OnInputSeek");
 
 			// Only seeks on the input preview end the busy state that SeekTimer_Tick set.
-			if (e.eVideoType == HelixProducerLib.ePreviewType.eInput)
+			if (e.eVideoType == HelixProducerLib.ePreviewType.hxInputPreview)
 			{
 				SeekBusy = false;
 				if (SeekClearTimer != null)
@@ -1949,7 +1949,7 @@ namespace lannera
 			// and never queued.
 			switch (e.eEventType)
 			{
-				case HelixProducerLib.eProducerCrtlEventType.eEventAnalysisStarted:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventTwoPassAnalysisStarted:
 					// An analysis start marks the job as two-pass, and the finished event moves to
 					// pass 2. ResetPasses sets both back to 1 on each start, stop or cancel.
 					NumberOfPasses = 2;
@@ -1958,67 +1958,67 @@ namespace lannera
 					Status = "Two pass analysis started";
 					break;
 	
-				case HelixProducerLib.eProducerCrtlEventType.eEventAnalysisFinished:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventTwoPassAnalysisFinished:
 					CurrentPass = 2;
 					EvType = EncoderEventArgs.EventTypeEnum.INFO;
 					Status = "Two pass analysis finished";
 					break;
 
-				case HelixProducerLib.eProducerCrtlEventType.eEventEncodeUsingAnalysisStarted:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventTwoPassEncodingUsingAnalysisStarted:
 					EvType = EncoderEventArgs.EventTypeEnum.INFO;
 					Status = "Two pass encoding using analysis started";
 					break;
 
-				case HelixProducerLib.eProducerCrtlEventType.eEventEncodeUsingAnalysisFinished:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventTwoPassEncodingUsingAnalysisFinished:
 					EvType = EncoderEventArgs.EventTypeEnum.INFO;
 					Status = "Two pass encoding using analysis finished";
 					break;
 
 				// destination failures
-				case HelixProducerLib.eProducerCrtlEventType.eEventDestinationStarted:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventDestinationStarted:
 					EvType = EncoderEventArgs.EventTypeEnum.INFO;
 					Status = "Destination started";
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventDestinationListening:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventDestinationListening:
 					EvType = EncoderEventArgs.EventTypeEnum.INFO;
 					Status = "Destination listening";
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventDestinationBroadcasting:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventDestinationBroadcasting:
 					EvType = EncoderEventArgs.EventTypeEnum.INFO;
 					Status = "Destination broadcasting";
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventDestinationReconnecting:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventDestinationReconnecting:
 					EvType = EncoderEventArgs.EventTypeEnum.INFO;
 					Status = "Destination reconnecting";
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventDestinationFinished:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventDestinationFinished:
 					EvType = EncoderEventArgs.EventTypeEnum.INFO;
 					Status = "Destination finished";
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventDestinationError:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventDestinationError:
 					EvType = EncoderEventArgs.EventTypeEnum.ERROR;
 					Status = "Destination error";
 					break;
 
-				case HelixProducerLib.eProducerCrtlEventType.eEventAnalysisProgress:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventAnalysisProgress:
 					Console.WriteLine("hxEventAnalysisProgress");
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventDestinationCanceled:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventDestinationCanceled:
 					Console.WriteLine("hxEventDestinationCanceled");
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventDestinationMergeProgress:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventDestinationMergeProgress:
 					Console.WriteLine("hxEventDestinationMergeProgress");
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventEncodeProgress:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventEncodeProgress:
 					Console.WriteLine("hxEventEncodeProgress");
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventInputError:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventInputError:
 					Console.WriteLine("hxEventInputError");
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventInputFinished:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventInputFinished:
 					Console.WriteLine("hxEventInputFinished");
 					break;
-				case HelixProducerLib.eProducerCrtlEventType.eEventInputStarted:
+				case HelixProducerLib.eProducerCrtlEventType.hxEventInputStarted:
 					Console.WriteLine("hxEventInputStarted");
 					break;
 			}
@@ -2035,16 +2035,16 @@ namespace lannera
 			EncoderEventArgs.EventTypeEnum Type;
 			switch (e.eLogCategory)
 			{
-				case HelixProducerLib.eLogCategory.eLogInfo:
+				case HelixProducerLib.eLogCategory.hxLogCategoryInfo:
 					Type = EncoderEventArgs.EventTypeEnum.INFO;
 					break;
-				case HelixProducerLib.eLogCategory.eLogError:
+				case HelixProducerLib.eLogCategory.hxLogCategoryErrors:
 					Type = EncoderEventArgs.EventTypeEnum.ERROR;
 					break;
-				case HelixProducerLib.eLogCategory.eLogDebug:
+				case HelixProducerLib.eLogCategory.hxLogCategoryDiagnostic:
 					Type = EncoderEventArgs.EventTypeEnum.INFO;
 					break;
-				case HelixProducerLib.eLogCategory.eLogWarning:
+				case HelixProducerLib.eLogCategory.hxLogCategoryWarning:
 					Type = EncoderEventArgs.EventTypeEnum.WARNING;
 					break;
 				default:

@@ -12,7 +12,6 @@ using System.Threading;
 
 using HelixProducerLib;
 using JobFile;
-using nghlib;
 
 namespace lannera
 {

@@ -3,8 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using lannera.JobFile;
-using lannera.DeviceController;
+using JobFile;
 
 namespace lannera
 {

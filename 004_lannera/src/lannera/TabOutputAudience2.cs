@@ -5,7 +5,6 @@ namespace lannera {
 	using System.Diagnostics;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using Utils = lannera.Utils;
 
 	public class TabOutputAudience2 : LocationPersistentForm {
 		//If this is ever TRUE, set prioritizeFrameRateConstraintsOverResolution = FALSE
@@ -727,7 +726,7 @@ namespace lannera {
 			this.PerformLayout();
 		}
 
-		public TabOutputAudience2(lannera.JobFile.Output output, lannera.JobFile.Audience audience) {
+		public TabOutputAudience2(JobFile.Output output, JobFile.Audience audience) {
 			this.Output = output;
 			this.OutputType = output.OutputType;
 			this.Audience = audience;
@@ -745,9 +744,9 @@ namespace lannera {
 			}
 		}
 
-		public lannera.JobFile.Output Output;
-		public lannera.JobFile.Output.OutputTypeEnum OutputType;
-		public lannera.JobFile.Audience Audience = null;
+		public JobFile.Output Output;
+		public JobFile.Output.OutputTypeEnum OutputType;
+		public JobFile.Audience Audience = null;
 
 		private int DisableCheckFormValues = 0;
 		private int DisableEvents = 0;
