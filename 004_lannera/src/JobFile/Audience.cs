@@ -253,9 +253,9 @@ namespace JobFile
 			// rejects any file whose xmlns lacks the job 3.x prefix.
 			if (serializeAsTemplate)
 			{
-				node.SetAttributeString("", "xmlns", "http://ns.real.com/tools/job.3.0");
+				node.SetAttributeString("", "xmlns", "http://ns.producer.example/tools/job.3.0");
 				node.SetAttributeString("", "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");
-				node.SetAttributeString("", "xsi:schemaLocation", "http://ns.real.com/tools/job.3.0 http://ns.real.com/tools/audience.3.0.xsd");
+				node.SetAttributeString("", "xsi:schemaLocation", "http://ns.producer.example/tools/job.3.0 http://ns.producer.example/tools/audience.3.0.xsd");
 			}
 			node.SetAttributeString("", "Name", Name);
 			XmlNode streams = node.CreateNode("Streams");
@@ -289,7 +289,7 @@ namespace JobFile
 			{
 				{
 					string version = audienceNode.GetAttributeString("", "xmlns", "");
-					string tag = "http://ns.real.com/tools/job.";
+					string tag = "http://ns.producer.example/tools/job.";
 					// A wrong namespace or a major version other than 3 returns null without
 					// adding anything to Errors.
 					if ( version.StartsWith(tag) == false )

@@ -181,9 +181,9 @@ namespace JobFile
             // node rather than null.
             const bool forceSave = true;
             XmlNode destinationNode = SerializeToTree(outputType, root, forceSave, format);
-            destinationNode.SetAttributeString("", "xmlns", "http://ns.real.com/tools/job.3.0");
+            destinationNode.SetAttributeString("", "xmlns", "http://ns.producer.example/tools/job.3.0");
             destinationNode.SetAttributeString("", "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");
-            destinationNode.SetAttributeString("", "xsi:schemaLocation", "http://ns.real.com/tools/job.3.0 http://ns.real.com/tools/server.3.0.xsd");
+            destinationNode.SetAttributeString("", "xsi:schemaLocation", "http://ns.producer.example/tools/job.3.0 http://ns.producer.example/tools/server.3.0.xsd");
             String xml = root.GenerateXML();
             if (xml == null)
             {

@@ -344,9 +344,7 @@ namespace JobFile
             }
             Manual = prefilterNode.GetAttributeBool("", "Manual", false);
             Deinterlace = prefilterNode.GetAttributeBool("", "Deinterlace", false);
-            // The attribute read here is "Inversetelecine", while SerializeToTree writes
-            // "InverseTelecine".
-            InverseTelecine = prefilterNode.GetAttributeBool("", "Inversetelecine", false);
+            InverseTelecine = prefilterNode.GetAttributeBool("", "InverseTelecine", false);
             ConsistencyCheck();
             return true;
         }

@@ -17,7 +17,8 @@ namespace JobFile
 			THREEGPP_R6,
 			MP4,
 			MP3,
-			UNKNOWN
+			UNKNOWN,
+			HELIX
 		}
 
 		/// <summary>
@@ -101,25 +102,24 @@ namespace JobFile
 
 		/// <summary>
 		/// Used only when the OutputType attribute is missing or unknown. The first video or audio
-		/// codec that can be mapped decides the type, and RA_RV is the fallback. The element names
-		/// here are lowercase, while DeserializeFromTree looks up capitalised ones.
+		/// codec that can be mapped decides the type, and RA_RV is the fallback.
 		/// </summary>
 		private OutputTypeEnum DetectOutputType(XmlNode outputNode)
 		{
-			XmlNode audiences = outputNode.Find("audiences");
+			XmlNode audiences = outputNode.Find("Audiences");
 			OutputTypeEnum detectedType = OutputTypeEnum.RA_RV;
 			if ( audiences != null )
 			{
 
-				foreach(XmlNode audienceNode in audiences.GetMatchingChildren("audience"))
+				foreach(XmlNode audienceNode in audiences.GetMatchingChildren("Audience"))
 				{
-					XmlNode streams = audienceNode.Find("streams");
+					XmlNode streams = audienceNode.Find("Streams");
 					if ( streams == null )
 					{
 						continue;
 					}
 
-					foreach(XmlNode streamNode in streams.GetMatchingChildren("stream"))
+					foreach(XmlNode streamNode in streams.GetMatchingChildren("Stream"))
 					{
 						string streamType = streamNode.GetAttributeString("", "xsi:type", "");
 						switch( streamType.ToLower() )

@@ -302,8 +302,8 @@ namespace JobFile
 
 		public void SerializeToTree(XmlNode jobNode, Top.SerializeFormat format)
 		{
-			// The node is named "ParOutputs", while loading looks for "Job.ParOutputs". Old
-			// children are always cleared, so no outputs leaves an empty node.
+			// Loading finds this node as "Job.ParOutputs" from the document. Old children are
+			// always cleared, so no outputs leaves an empty node.
 			XmlNode outputSectionNode = jobNode.FindOrCreate("ParOutputs");
 
 			if ( Outputs.Count == 0 )

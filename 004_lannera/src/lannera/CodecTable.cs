@@ -228,7 +228,8 @@ namespace lannera
             public enum FrameSizeConstraintEnum
             {
                 MAX_RESOLUTION = 0,
-                FIXED_RESOLUTION = 1
+                FIXED_RESOLUTION = 1,
+                NONE = 2
             }
             ;
             public FrameSizeConstraintEnum FrameSizeConstraint;

@@ -1856,7 +1856,7 @@ namespace lannera
 
 				props.LogFile.RollSize = Preferences.FileLogging.SizeLimit;
 				props.LogFile.RollTimeIntervalType = Preferences.FileLogging.TimeLimit;
-				if (Preferences.FileLogging.RollType == PreferencesFile.LogFileType.Size)
+				if (Preferences.FileLogging.RollType == PreferencesFile.LogRollTypeEnum.SIZE)
 					props.LogFile.RollType = "size";
 				else
 					props.LogFile.RollType = "time";

@@ -336,7 +336,7 @@ namespace lannera
             // Empty audiences or servers paths keep the built-in folders set by Clear.
             if (pathsNode != null)
             {
-                DefaultTemporaryDirectory = pathsNode.GetAttributeString("", "tempdir", "%TEMP%");
+                DefaultTemporaryDirectory = pathsNode.GetAttributeString("", "tempDir", "%TEMP%");
 
                 string nodeValue = pathsNode.GetAttributeString("", "audiences", "");
                 if (nodeValue != "")

@@ -875,7 +875,24 @@ namespace lannera {
 			this.ResumeLayout();
 		}
 
+		/// <summary>
+		/// Shows the advisor strip and shifts every other control down by its height; the reverse
+		/// of CloseAudienceSettingsAdvisor.
+		/// </summary>
 		private void OpenAudienceSettingsAdvisor() {
+			if (this.audienceSettingsAdvisor.Visible) {
+				return;
+			}
+			this.SuspendLayout();
+			int height = this.audienceSettingsAdvisor.Size.Height;
+			this.Height += height;
+			foreach (Control c in this.Controls) {
+				if (c != this.audienceSettingsAdvisor) {
+					c.Location = new Point(c.Location.X, c.Location.Y + height);
+				}
+			}
+			this.audienceSettingsAdvisor.Visible = true;
+			this.ResumeLayout();
 		}
 
 		/// <summary>
