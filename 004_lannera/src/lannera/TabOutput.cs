@@ -55,6 +55,8 @@ namespace lannera
                 // every half-second tick.
                 if (labelDiskSpaceNumber.Text != text)
                     labelDiskSpaceNumber.Text = text;
+                // forgotten, so the next output's folder is queried again even if it is the same
+                LastKnownOutputDirectory = "";
                 return;
             }
             JobFile.HelixFileDestination fileOutput = SelectedOutput.FileDestination;
