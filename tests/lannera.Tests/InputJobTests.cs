@@ -115,7 +115,10 @@ namespace lannera.Tests
 			saved = granted;
 			try
 			{
-				return ProgramHarness.Start();
+				MainForm form = ProgramHarness.Start();
+				// View > Input Settings Tab, where these jobs are done
+				ProgramHarness.Run(() => ProgramHarness.Call(form, "inputSettingsTabToolStripMenuItem_Click", null, EventArgs.Empty));
+				return form;
 			}
 			catch
 			{
@@ -172,7 +175,6 @@ namespace lannera.Tests
 				ChooseFile(form, wav, 1);
 				ProgramHarness.Run(() =>
 				{
-					Console.WriteLine("DEBUG16 " + file.Enabled + device.Enabled + file.Checked + " dcfv=" + ProgramHarness.Field<bool>(form, "DisableCheckFormValues") + " sku=" + SKU.EnableInputFile + SKU.EnableInputCapture + " run=" + EncoderControl.IsEncoderRunning() + " fe=" + FileInput.Enabled + " ce=" + CaptureInput.Enabled);
 					Assert.True(file.Enabled && device.Enabled && file.Checked);
 					Assert.Contains("AVFileInput", Producer.JobXMLString);
 
