@@ -20,36 +20,6 @@ namespace lannera.Tests
 			get { return ProgramHarness.Field<AxHelixProducer>(typeof(EncoderControl), "Producer"); }
 		}
 
-		private static string TempName(string extension)
-		{
-			return Path.Combine(Path.GetTempPath(), "lannera-test-" + Guid.NewGuid().ToString("N") + extension);
-		}
-
-		// A PCM WAV file: 44-byte header and silence.
-		private static string MakeWav(double seconds)
-		{
-			string path = TempName(".wav");
-			int byteRate = 8000 * 2;
-			int data = (int)(byteRate * seconds);
-			using (BinaryWriter w = new BinaryWriter(File.Create(path)))
-			{
-				w.Write(Encoding.ASCII.GetBytes("RIFF"));
-				w.Write(36 + data);
-				w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-				w.Write(16);
-				w.Write((short)1);
-				w.Write((short)1);
-				w.Write(8000);
-				w.Write(byteRate);
-				w.Write((short)2);
-				w.Write((short)16);
-				w.Write(Encoding.ASCII.GetBytes("data"));
-				w.Write(data);
-				w.Write(new byte[data]);
-			}
-			return path;
-		}
-
 		// File input and the MP3 output type (its codec needs no other flag); restored by Restore.
 		private static bool[] Grant()
 		{
@@ -129,9 +99,9 @@ namespace lannera.Tests
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
-			string wav = MakeWav(1);
-			string target = TempName(".mp3");
-			string edited = TempName(".mp3");
+			string wav = MediaFiles.Wav(1, 1, 16);
+			string target = ProgramHarness.TempName(".mp3");
+			string edited = ProgramHarness.TempName(".mp3");
 			List<string> log = new List<string>();
 			EncoderControl.EncoderEventHandler listen = ev => log.Add(ev.Message);
 			try
@@ -178,9 +148,9 @@ namespace lannera.Tests
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
-			string wav = MakeWav(1);
-			string target = TempName(".mp3");
-			string edited = TempName(".mp3");
+			string wav = MediaFiles.Wav(1, 1, 16);
+			string target = ProgramHarness.TempName(".mp3");
+			string edited = ProgramHarness.TempName(".mp3");
 			List<string> log = new List<string>();
 			EncoderControl.EncoderEventHandler listen = ev => log.Add(ev.Message);
 			try
@@ -229,8 +199,8 @@ namespace lannera.Tests
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
-			string wav = MakeWav(1);
-			string target = TempName(".mp3");
+			string wav = MediaFiles.Wav(1, 1, 16);
+			string target = ProgramHarness.TempName(".mp3");
 			ToolStripStatusLabel status = ProgramHarness.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel");
 			ToolStripStatusLabel percent = ProgramHarness.Field<ToolStripStatusLabel>(form, "toolStripPercentage");
 			ToolStripItem barItem = ProgramHarness.Field<ToolStripItem>(form, "toolStripProgressBar");
@@ -316,8 +286,8 @@ namespace lannera.Tests
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
 			TabControl tabs = ProgramHarness.Field<TabControl>(form, "TabControl");
-			string wav = MakeWav(1);
-			string target = TempName(".mp3");
+			string wav = MediaFiles.Wav(1, 1, 16);
+			string target = ProgramHarness.TempName(".mp3");
 			try
 			{
 				ProgramHarness.Run(() =>
@@ -353,8 +323,8 @@ namespace lannera.Tests
 			MainForm form = ProgramHarness.Start();
 			ToolStripButton start = ProgramHarness.Field<ToolStripButton>(form, "toolbarStartJob");
 			ToolStripMenuItem menuStart = ProgramHarness.Field<ToolStripMenuItem>(form, "menuStartJob");
-			string wav = MakeWav(1);
-			string target = TempName(".mp3");
+			string wav = MediaFiles.Wav(1, 1, 16);
+			string target = ProgramHarness.TempName(".mp3");
 			Func<bool> startEnabled = () =>
 			{
 				ProgramHarness.Call(form, "CheckEncodingControlsState");

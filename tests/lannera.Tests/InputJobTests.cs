@@ -36,62 +36,6 @@ namespace lannera.Tests
 			return ProgramHarness.Field<T>(form, name);
 		}
 
-		private static string TempName(string extension)
-		{
-			return Path.Combine(Path.GetTempPath(), "lannera-test-" + Guid.NewGuid().ToString("N") + extension);
-		}
-
-		// Little-endian fields: int as 4 bytes, short as 2, string as its ASCII bytes.
-		private static byte[] Bytes(params object[] fields)
-		{
-			MemoryStream stream = new MemoryStream();
-			BinaryWriter w = new BinaryWriter(stream);
-			foreach (object field in fields)
-			{
-				if (field is int)
-					w.Write((int)field);
-				else if (field is short)
-					w.Write((short)field);
-				else if (field is string)
-					w.Write(Encoding.ASCII.GetBytes((string)field));
-				else
-					w.Write((byte[])field);
-			}
-			return stream.ToArray();
-		}
-
-		private static byte[] Chunk(string id, params byte[][] body)
-		{
-			byte[] content = body.SelectMany(part => part).ToArray();
-			return Bytes(id, content.Length, content);
-		}
-
-		// A PCM WAV file of silence at 8000 Hz: 44-byte header and the samples.
-		private static string MakeWav(double seconds, short channels, short bits)
-		{
-			short blockAlign = (short)(channels * bits / 8);
-			int byteRate = 8000 * blockAlign;
-			byte[] data = new byte[(int)(byteRate * seconds)];
-			string path = TempName(".wav");
-			File.WriteAllBytes(path, Chunk("RIFF", Bytes("WAVE"),
-				Chunk("fmt ", Bytes((short)1, channels, 8000, byteRate, blockAlign, bits)),
-				Chunk("data", data)));
-			return path;
-		}
-
-		// The headers of an uncompressed 160x120 AVI of 20 frames at 10 fps (2 s), no audio.
-		private static string MakeAvi()
-		{
-			byte[] avih = Bytes(100000, 0, 0, 0, 20, 0, 1, 0, 160, 120, 0, 0, 0, 0);
-			byte[] strh = Bytes("vids", "DIB ", 0, (short)0, (short)0, 0, 1, 10, 0, 20, 0, 0, 0, (short)0, (short)0, (short)160, (short)120);
-			byte[] strf = Bytes(40, 160, 120, (short)1, (short)24, 0, 0, 0, 0, 0, 0);
-			string path = TempName(".avi");
-			File.WriteAllBytes(path, Chunk("RIFF", Bytes("AVI "),
-				Chunk("LIST", Bytes("hdrl"), Chunk("avih", avih),
-					Chunk("LIST", Bytes("strl"), Chunk("strh", strh), Chunk("strf", strf)))));
-			return path;
-		}
-
 		private static bool[] Grant()
 		{
 			bool[] saved = { SKU.EnableInputFile, SKU.EnableInputCapture };
@@ -167,7 +111,7 @@ namespace lannera.Tests
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
-			string wav = MakeWav(1, 1, 16);
+			string wav = MediaFiles.Wav(1, 1, 16);
 			RadioButton file = Widget<RadioButton>(form, "inputRadioButtonFile");
 			RadioButton device = Widget<RadioButton>(form, "inputRadioButtonDevice");
 			try
@@ -204,7 +148,7 @@ namespace lannera.Tests
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
-			string wav = MakeWav(2, 2, 16);
+			string wav = MediaFiles.Wav(2, 2, 16);
 			TimelineControl timeline = Widget<TimelineControl>(form, "timelineMain");
 			try
 			{
@@ -231,7 +175,7 @@ namespace lannera.Tests
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
-			string avi = MakeAvi();
+			string avi = MediaFiles.Avi(160, 120, 20, 10);
 			TimelineControl timeline = Widget<TimelineControl>(form, "timelineMain");
 			try
 			{
@@ -385,7 +329,7 @@ namespace lannera.Tests
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
-			string wav = MakeWav(3, 2, 16);
+			string wav = MediaFiles.Wav(3, 2, 16);
 			try
 			{
 				ChooseFile(form, wav, 3);
@@ -423,8 +367,8 @@ namespace lannera.Tests
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
-			string avi = MakeAvi();
-			string wav = MakeWav(3, 1, 8);
+			string avi = MediaFiles.Avi(160, 120, 20, 10);
+			string wav = MediaFiles.Wav(3, 1, 8);
 			TimelineControl timeline = Widget<TimelineControl>(form, "timelineMain");
 			try
 			{

@@ -18,7 +18,7 @@ namespace lannera.Tests
 			JobFile.Top changed = null;
 
 			// Cancel at the save prompt keeps the changed job
-			List<string> dialogs = Answering(() =>
+			List<string> dialogs = ProgramHarness.Answering(() =>
 			{
 				changed = JobFile.Top.Contents;
 				changed.InputSection.FileInput.Filename = "clip.wav";
@@ -28,7 +28,7 @@ namespace lannera.Tests
 			Assert.Equal(new[] { "Current project not saved: Save changes to untitled.rpjf before continuing?" }, dialogs);
 
 			// "No" at the prompt: the changed job is dropped for an empty one
-			dialogs = Answering(() => toolbarNew.PerformClick(), Press("No"));
+			dialogs = ProgramHarness.Answering(() => toolbarNew.PerformClick(), ProgramHarness.Press("No"));
 			Assert.Single(dialogs);
 			ProgramHarness.Run(() =>
 			{
@@ -46,7 +46,7 @@ namespace lannera.Tests
 		public void J3_OpeningAJobFileLoadsItAndItsFileInputNeedsTheLicence()
 		{
 			MainForm form = ProgramHarness.Start();
-			string path = TempName(".rpjf");
+			string path = ProgramHarness.TempName(".rpjf");
 			bool licensed = ProgramHarness.Run(() => SKU.EnableInputFile);
 			try
 			{
@@ -60,7 +60,7 @@ namespace lannera.Tests
 				});
 
 				// toolbar Open, with no licence for file input: refused, the current job stays
-				List<string> dialogs = Answering(() => ProgramHarness.Field<ToolStripButton>(form, "toolbarOpen").PerformClick(), ChooseFile(path));
+				List<string> dialogs = ProgramHarness.Answering(() => ProgramHarness.Field<ToolStripButton>(form, "toolbarOpen").PerformClick(), ChooseFile(path));
 				Assert.Equal(2, dialogs.Count);
 				Assert.StartsWith("Open:", dialogs[0]);
 				Assert.StartsWith("Can't load JobFile: ", dialogs[1]);
@@ -69,7 +69,7 @@ namespace lannera.Tests
 
 				// File › Open with the licence: the job, its name and the widgets
 				ProgramHarness.Run(() => SKU.EnableInputFile = true);
-				dialogs = Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick(), ChooseFile(path));
+				dialogs = ProgramHarness.Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick(), ChooseFile(path));
 				Assert.StartsWith("Open:", Assert.Single(dialogs));
 				ProgramHarness.Run(() =>
 				{
@@ -94,10 +94,10 @@ namespace lannera.Tests
 		public void J4_SaveAsWritesTheJobToTheChosenFileAndSaveRewritesIt()
 		{
 			MainForm form = ProgramHarness.Start();
-			string path = TempName(".rpjf");
+			string path = ProgramHarness.TempName(".rpjf");
 			try
 			{
-				List<string> dialogs = Answering(() =>
+				List<string> dialogs = ProgramHarness.Answering(() =>
 				{
 					JobFile.Top.Contents.EnableTwoPass = true;
 					ProgramHarness.Field<ToolStripMenuItem>(form, "saveAsToolStripMenuItem").PerformClick();
@@ -136,7 +136,7 @@ namespace lannera.Tests
 			ProgramHarness.Run(() => Assert.True(form.OnExit()));
 
 			FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
-			List<string> dialogs = Answering(() =>
+			List<string> dialogs = ProgramHarness.Answering(() =>
 			{
 				JobFile.Top.Contents.EnableTwoPass = true;
 				ProgramHarness.Call(form, "MainForm_FormClosing", form, closing);
@@ -191,13 +191,13 @@ namespace lannera.Tests
 			MainForm form = ProgramHarness.Start();
 			// No viewer is installed here, so the program's own message names what it tried to open.
 			string docs = ProgramHarness.Run(() => Program.BaseDirectory) + "docs\\HelixMobileProducer\\html\\HelixMobileProducer.html";
-			List<string> dialogs = Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "contentsToolStripMenuItem").PerformClick(), null);
+			List<string> dialogs = ProgramHarness.Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "contentsToolStripMenuItem").PerformClick(), null);
 			Assert.Equal(new[] { "Unable to show help: Can't open '" + docs + "' for displaying" }, dialogs);
 
 			// a samples folder that cannot be shown is passed over silently
-			Assert.Empty(Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "samplesToolStripMenuItem").PerformClick(), null));
+			Assert.Empty(ProgramHarness.Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "samplesToolStripMenuItem").PerformClick(), null));
 
-			dialogs = Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "productFeedbackToolStripMenuItem").PerformClick(), null);
+			dialogs = ProgramHarness.Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "productFeedbackToolStripMenuItem").PerformClick(), null);
 			Assert.Equal(new[] { "Unable to send feedback: Can't open email client to send feedback" }, dialogs);
 		}
 
@@ -205,7 +205,7 @@ namespace lannera.Tests
 		public void J14_AboutShowsTheEngineVersionAndTheMachineID()
 		{
 			MainForm form = ProgramHarness.Start();
-			List<string> dialogs = Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "aboutToolStripMenuItem").PerformClick(), null);
+			List<string> dialogs = ProgramHarness.Answering(() => ProgramHarness.Field<ToolStripMenuItem>(form, "aboutToolStripMenuItem").PerformClick(), null);
 
 			string about = Assert.Single(dialogs);
 			ProgramHarness.Run(() =>
@@ -220,7 +220,7 @@ namespace lannera.Tests
 		public void J15_TheAdvisorShowsStickyNoticesForMissingTemplateFoldersAndAStoredPasswordUntilASave()
 		{
 			MainForm form = ProgramHarness.Start();
-			string path = TempName(".rpjf");
+			string path = ProgramHarness.TempName(".rpjf");
 			SettingsAdvisor advisor = ProgramHarness.Field<SettingsAdvisor>(form, "settingsAdvisor1");
 			ListView list = ProgramHarness.Field<ListView>(advisor, "listNotices");
 			ToolStripButton toggle = ProgramHarness.Field<ToolStripButton>(form, "toolbarSettingsAdvisor");
@@ -237,8 +237,8 @@ namespace lannera.Tests
 					PreferencesFile preferences = PreferencesFile.Preferences;
 					string audiences = preferences.DefaultAudienceTemplateDirectory;
 					string servers = preferences.DefaultDestinationTemplateDirectory;
-					preferences.DefaultAudienceTemplateDirectory = TempName("");
-					preferences.DefaultDestinationTemplateDirectory = TempName("");
+					preferences.DefaultAudienceTemplateDirectory = ProgramHarness.TempName("");
+					preferences.DefaultDestinationTemplateDirectory = ProgramHarness.TempName("");
 					try
 					{
 						TabOutputAudienceTemplates.PreloadAudienceTemplates();
@@ -263,16 +263,16 @@ namespace lannera.Tests
 					output.Destinations.Add(server);
 					outputTab.OnSelectOutput(output);
 				});
-				List<string> dialogs = Answering(() => ProgramHarness.Call(outputTab, "OnEditDestination"), dialog =>
+				List<string> dialogs = ProgramHarness.Answering(() => ProgramHarness.Call(outputTab, "OnEditDestination"), dialog =>
 				{
-					TabOutputDestinationPush push = Descendants(dialog).OfType<TabOutputDestinationPush>().FirstOrDefault();
+					TabOutputDestinationPush push = ProgramHarness.Descendants(dialog).OfType<TabOutputDestinationPush>().FirstOrDefault();
 					if (push != null)
 						((TextBox)ProgramHarness.Field<CustomPasswordControl>(push, "comboBoxPassword")).Text = "secret";
 					else if (dialog is PasswordConfirmationDialog)
-						Descendants(dialog).OfType<TextBox>().Single().Text = "secret";
+						ProgramHarness.Descendants(dialog).OfType<TextBox>().Single().Text = "secret";
 					else
 						return false;
-					Button ok = push != null ? ProgramHarness.Field<Button>(push, "buttonOK") : Descendants(dialog).OfType<Button>().Single(b => b.Text == "OK");
+					Button ok = push != null ? ProgramHarness.Field<Button>(push, "buttonOK") : ProgramHarness.Descendants(dialog).OfType<Button>().Single(b => b.Text == "OK");
 					dialog.BeginInvoke((MethodInvoker)ok.PerformClick);
 					return true;
 				});
@@ -304,64 +304,6 @@ namespace lannera.Tests
 			}
 		}
 
-		private static string TempName(string extension)
-		{
-			return Path.Combine(Path.GetTempPath(), "lannera-" + Guid.NewGuid().ToString("N") + extension);
-		}
-
-		/// <summary>
-		/// Runs the step on the UI thread and hands each modal dialog it opens to answer; a dialog
-		/// that answer leaves alone (or every dialog, with no answer) is closed with Cancel.
-		/// Returns each dialog's caption and text, a message box's message included.
-		/// </summary>
-		private static List<string> Answering(Action step, Func<Form, bool> answer)
-		{
-			List<string> seen = new List<string>();
-			HashSet<Form> handled = new HashSet<Form>();
-			List<string> left = ProgramHarness.RunClosingDialogs(() =>
-			{
-				Timer timer = new Timer();
-				timer.Interval = 50;
-				timer.Tick += delegate
-				{
-					foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !handled.Contains(f)).ToList())
-					{
-						handled.Add(dialog);
-						seen.Add(dialog.Text + ": " + DialogText(dialog));
-						if (answer == null || !answer(dialog))
-						{
-							dialog.DialogResult = DialogResult.Cancel;
-							dialog.Close();
-						}
-					}
-				};
-				timer.Start();
-				try { step(); }
-				finally { timer.Dispose(); }
-			});
-			Assert.Empty(left);
-			return seen;
-		}
-
-		private static string DialogText(Control dialog)
-		{
-			// the message box of the runtime draws its message itself and keeps it in this field
-			FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-			if (message != null)
-				return (string)message.GetValue(dialog);
-			return string.Join(" ", Descendants(dialog).Where(c => c is Label || c is TextBox).Select(c => c.Text));
-		}
-
-		private static IEnumerable<Control> Descendants(Control control)
-		{
-			foreach (Control child in control.Controls)
-			{
-				yield return child;
-				foreach (Control grandchild in Descendants(child))
-					yield return grandchild;
-			}
-		}
-
 		/// <summary>Types the name into a file dialog and presses its Open or Save button.</summary>
 		private static Func<Form, bool> ChooseFile(string path)
 		{
@@ -377,17 +319,5 @@ namespace lannera.Tests
 			};
 		}
 
-		/// <summary>Presses the message box button with this text.</summary>
-		private static Func<Form, bool> Press(string button)
-		{
-			return dialog =>
-			{
-				Button found = Descendants(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
-				if (found == null)
-					return false;
-				found.PerformClick();
-				return true;
-			};
-		}
 	}
 }

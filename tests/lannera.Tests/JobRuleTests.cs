@@ -281,7 +281,7 @@ namespace lannera.Tests
 				});
 
 				// "Yes", and the save fails: New stops and the changed job stays
-				List<string> dialogs = Answering(() => form.OnNew(false), Press("Yes"));
+				List<string> dialogs = ProgramHarness.Answering(() => form.OnNew(false), ProgramHarness.Press("Yes"));
 				Assert.Equal(2, dialogs.Count);
 				Assert.StartsWith("Current project not saved: ", dialogs[0]);
 				Assert.StartsWith("Can't Save Job File: ", dialogs[1]);
@@ -293,7 +293,7 @@ namespace lannera.Tests
 
 				// "Yes" with a file that can be written: saved, then the new job
 				ProgramHarness.Run(() => job.CurrentFile = writable);
-				dialogs = Answering(() => form.OnNew(false), Press("Yes"));
+				dialogs = ProgramHarness.Answering(() => form.OnNew(false), ProgramHarness.Press("Yes"));
 				Assert.Single(dialogs);
 				Assert.Contains("EnableTwoPass=\"true\"", File.ReadAllText(writable));
 				ProgramHarness.Run(() => Assert.NotSame(job, Top.Contents));
@@ -365,51 +365,5 @@ namespace lannera.Tests
 			};
 		}
 
-		/// <summary>
-		/// Runs the step on the UI thread and hands each modal dialog it opens to answer; a dialog
-		/// it leaves alone is closed with Cancel. Returns each dialog's caption and text.
-		/// </summary>
-		private static List<string> Answering(Action step, Func<Form, bool> answer)
-		{
-			List<string> seen = new List<string>();
-			HashSet<Form> handled = new HashSet<Form>();
-			List<string> left = ProgramHarness.RunClosingDialogs(() =>
-			{
-				Timer timer = new Timer();
-				timer.Interval = 50;
-				timer.Tick += delegate
-				{
-					foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !handled.Contains(f)).ToList())
-					{
-						handled.Add(dialog);
-						// the message box of the runtime keeps its message in this field
-						FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						seen.Add(dialog.Text + ": " + (message == null ? "" : message.GetValue(dialog)));
-						if (answer == null || !answer(dialog))
-						{
-							dialog.DialogResult = DialogResult.Cancel;
-							dialog.Close();
-						}
-					}
-				};
-				timer.Start();
-				try { step(); }
-				finally { timer.Dispose(); }
-			});
-			Assert.Empty(left);
-			return seen;
-		}
-
-		private static Func<Form, bool> Press(string button)
-		{
-			return dialog =>
-			{
-				Button found = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
-				if (found == null)
-					return false;
-				found.PerformClick();
-				return true;
-			};
-		}
 	}
 }

@@ -29,45 +29,6 @@ namespace lannera.Tests
 			box.Checked = true;
 		}
 
-		private static byte[] Chunk(string id, params byte[][] parts)
-		{
-			MemoryStream body = new MemoryStream();
-			foreach (byte[] part in parts)
-				body.Write(part, 0, part.Length);
-			MemoryStream chunk = new MemoryStream();
-			BinaryWriter writer = new BinaryWriter(chunk);
-			writer.Write(Encoding.ASCII.GetBytes(id));
-			writer.Write((int)body.Length);
-			writer.Write(body.ToArray());
-			return chunk.ToArray();
-		}
-
-		private static byte[] Bytes(string text)
-		{
-			return Encoding.ASCII.GetBytes(text);
-		}
-
-		private static byte[] Ints(params int[] values)
-		{
-			MemoryStream stream = new MemoryStream();
-			BinaryWriter writer = new BinaryWriter(stream);
-			foreach (int v in values)
-				writer.Write(v);
-			return stream.ToArray();
-		}
-
-		/// <summary>An AVI file of headers only: one 25-fps video stream of 25 frames.</summary>
-		private static string WriteAvi(int width, int height)
-		{
-			string path = Path.Combine(Path.GetTempPath(), "t-prefs-" + Guid.NewGuid().ToString("N") + ".avi");
-			byte[] avih = Chunk("avih", Ints(40000, 0, 0, 0, 25, 0, 1, 0, width, height, 0, 0, 0, 0));
-			byte[] strh = Chunk("strh", Bytes("vidsDIB "), Ints(0, 0, 0, 1, 25, 0, 25, 0, 0, 0, 0, 0));
-			byte[] strf = Chunk("strf", Ints(40, width, height, 1 | (24 << 16), 0, 0, 0, 0, 0, 0));
-			byte[] hdrl = Chunk("LIST", Bytes("hdrl"), avih, Chunk("LIST", Bytes("strl"), strh, strf));
-			File.WriteAllBytes(path, Chunk("RIFF", Bytes("AVI "), hdrl, Chunk("LIST", Bytes("movi"))));
-			return path;
-		}
-
 		/// <summary>
 		/// Applies the AVI as the job's input file, as typing it does (J17), and waits until the
 		/// engine's measured frame size reaches the crop prefilter (OnInputChanged). A job with a
@@ -90,7 +51,7 @@ namespace lannera.Tests
 		[Fact]
 		public void J23_VideoPrefilterPanelsEditTheJobAndTheEngine()
 		{
-			string avi = WriteAvi(320, 240);
+			string avi = MediaFiles.Avi(320, 240, 25, 25);
 			try
 			{
 				MainForm form = StartWithVideo(avi, 320);
@@ -185,7 +146,7 @@ namespace lannera.Tests
 		[Fact]
 		public void CropMarginsStayWithinTheSourceFrameAndLeaveAtLeast32Pixels()
 		{
-			string avi = WriteAvi(320, 240);
+			string avi = MediaFiles.Avi(320, 240, 25, 25);
 			try
 			{
 				MainForm form = StartWithVideo(avi, 320);
