@@ -1,6 +1,7 @@
 // Part of the stand-in for the encoder engine (see EngineStandIn.cs): what the engine reads from
 // the job XML it is given (input, two-pass flag, outputs with their destinations and audiences),
-// its validation of job, audience and server XML (well-formed, expected root element), and the
+// its validation of job, audience and server XML (well-formed, expected root element; a job's
+// input file that cannot be opened gives a warning), and the
 // statistics object, which lists the job's outputs with their target bitrates. Nothing is
 // measured from an encode, since there is none.
 namespace AxHelixProducerLib {
@@ -14,6 +15,7 @@ namespace AxHelixProducerLib {
         internal const int NotWellFormedMessageID = 1;
         internal const int WrongRootMessageID = 2;
         internal const int UnreadableFileMessageID = 3;
+        internal const int UnopenableInputMessageID = 4;
 
         private const string XsiNamespace = "http://www.w3.org/2001/XMLSchema-instance";
 
@@ -215,18 +217,42 @@ namespace AxHelixProducerLib {
             return valid;
         }
 
+        /// <summary>
+        /// A job is validated as any XML; a valid job whose file input cannot be opened stays
+        /// valid, with one warning naming the file.
+        /// </summary>
+        public static ValidationReturn ValidateJob(string xml, string source) {
+            ValidationReturn result = Validate(xml, source, "Job");
+            if (result.Valid == 0) {
+                return result;
+            }
+            XmlDocument document;
+            Parse(xml, out document);
+            JobInput input = Read(document).Input;
+            string openError = input != null && input.IsFile ? EngineSource.OpenError(input.Filename) : null;
+            if (openError != null) {
+                result.Message = new SettingsAdvisorMessage[] { Message(UnopenableInputMessageID, "warn", "Input file cannot be opened",
+                    "The input file \"" + input.Filename + "\" cannot be opened: " + openError) };
+            }
+            return result;
+        }
+
         public static ValidationReturn Invalid(int messageID, string title, string message) {
+            ValidationReturn invalid = new ValidationReturn();
+            invalid.Valid = 0;
+            invalid.Message = new SettingsAdvisorMessage[] { Message(messageID, "error", title, message) };
+            return invalid;
+        }
+
+        private static SettingsAdvisorMessage Message(int messageID, string level, string title, string message) {
             SettingsAdvisorMessage advisorMessage = new SettingsAdvisorMessage();
             advisorMessage.MessageID = messageID;
             advisorMessage.Title = title;
             advisorMessage.Message = message;
-            advisorMessage.Level = "error";
+            advisorMessage.Level = level;
             advisorMessage.Category = "validation";
             advisorMessage.Param = new NameValuePair[0];
-            ValidationReturn invalid = new ValidationReturn();
-            invalid.Valid = 0;
-            invalid.Message = new SettingsAdvisorMessage[] { advisorMessage };
-            return invalid;
+            return advisorMessage;
         }
 
         private static IEnumerable<XmlElement> Children(XmlElement parent, string localName) {

@@ -2,7 +2,8 @@
 // input, which the engine reports as the source properties. For a file: its name and size, and
 // for RIFF WAV and AVI files the duration in milliseconds, channels, bit depth, frame size and
 // frame rate read from the file's header chunks. Values that cannot be known are "NA" or 0. A
-// capture input has no device here, so nothing of it is known.
+// capture input on the stand-in's one device of a kind reports that device's name and a fixed
+// format; on any other device nothing of it is known.
 namespace AxHelixProducerLib {
     using System;
     using System.IO;
@@ -19,13 +20,47 @@ namespace AxHelixProducerLib {
             return properties;
         }
 
+        // The stand-in devices, each the only one of its kind, at index DeviceID.
+        public const int DeviceID = 0;
+        public const string AudioDeviceName = "Stand-in audio device";
+        public const string VideoDeviceName = "Stand-in video device";
+
         public static HelixProducerSourceProperties MeasureCapture(EngineJob.JobInput input) {
             HelixProducerSourceProperties properties = None();
             properties.AudioSource.SourceType = "Capture";
             properties.AudioSource.DevicePort = string.IsNullOrEmpty(input.AudioDevicePort) ? Unknown : input.AudioDevicePort;
             properties.VideoSource.SourceType = "Capture";
             properties.VideoSource.DevicePort = string.IsNullOrEmpty(input.VideoDevicePort) ? Unknown : input.VideoDevicePort;
+            if (input.AudioDeviceID == DeviceID) {
+                properties.AudioSource.DeviceName = AudioDeviceName;
+                properties.AudioSource.Format = "PCM";
+                properties.AudioSource.Channels = "2";
+                properties.AudioSource.BitDepth = 16;
+            }
+            if (input.VideoDeviceID == DeviceID) {
+                properties.VideoSource.DeviceName = VideoDeviceName;
+                properties.VideoSource.Width = 640;
+                properties.VideoSource.Height = 480;
+                properties.VideoSource.Framerate = 29.97;
+            }
             return properties;
+        }
+
+        /// <summary>
+        /// Null when the file can be opened for reading, else why it cannot.
+        /// </summary>
+        public static string OpenError(string filename) {
+            try {
+                using (new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
+                }
+                return null;
+            }
+            catch (IOException ex) {
+                return ex.Message;
+            }
+            catch (UnauthorizedAccessException ex) {
+                return ex.Message;
+            }
         }
 
         public static HelixProducerSourceProperties MeasureFile(string filename) {

@@ -2,7 +2,8 @@
 // itself is outside code that cannot be had; this class takes its place off Windows, where the
 // AxHost stand-in creates it. It keeps the job it is given, measures the job's input, validates
 // XML, and plays a job through its events (start, destinations, progress, done) in a few seconds
-// on a timer, but encodes no media and captures nothing. No licence is installed here. Members
+// on a timer, but encodes no media and captures nothing: it offers one audio and one video device
+// of its own, whose settings dialogs open nothing. No licence is installed here. Members
 // the program never calls fail with E_NOTIMPL; every failure is a COMException.
 namespace AxHelixProducerLib {
     using System;
@@ -23,6 +24,9 @@ namespace AxHelixProducerLib {
         private const int E_FILENOTFOUND = unchecked((int)0x80070002);
         private const int CONNECT_E_NOCONNECTION = unchecked((int)0x80040200);
         private const int CONNECT_E_CANNOTCONNECT = unchecked((int)0x80040202);
+
+        private const string AudioDialogName = "Stand-in audio settings";
+        private const string VideoDialogName = "Stand-in video settings";
 
         // A running job advances by this many percent per timer tick of TickMilliseconds, so a
         // pass takes two seconds.
@@ -165,7 +169,13 @@ namespace AxHelixProducerLib {
             }
             else if (newJob.Input.IsFile) {
                 this.source = EngineSource.MeasureFile(newJob.Input.Filename);
-                this.Log(eLogCategory.hxLogCategoryInfo, "Input file \"" + newJob.Input.Filename + "\" opened.");
+                string openError = EngineSource.OpenError(newJob.Input.Filename);
+                if (openError == null) {
+                    this.Log(eLogCategory.hxLogCategoryInfo, "Input file \"" + newJob.Input.Filename + "\" opened.");
+                }
+                else {
+                    this.Log(eLogCategory.hxLogCategoryErrors, "Input file \"" + newJob.Input.Filename + "\" cannot be opened: " + openError);
+                }
             }
             else {
                 this.source = EngineSource.MeasureCapture(newJob.Input);
@@ -179,7 +189,10 @@ namespace AxHelixProducerLib {
         }
 
         public bool IsReady {
-            get { return this.job != null && this.job.Input != null && !this.running; }
+            get {
+                return this.job != null && this.job.Input != null && !this.running
+                    && (!this.job.Input.IsFile || EngineSource.OpenError(this.job.Input.Filename) == null);
+            }
         }
 
         public bool IsRunning {
@@ -189,7 +202,7 @@ namespace AxHelixProducerLib {
         // ---- validation ----
 
         public ValidationReturn ValidateJob(string bstrXML, bool bSchemaValidationOnly) {
-            return EngineJob.Validate(bstrXML, "Buffer", "Job");
+            return EngineJob.ValidateJob(bstrXML, "Buffer");
         }
 
         public ValidationReturn ValidateJobFile(string bstrXMLFile, bool bSchemaValidationOnly) {
@@ -201,7 +214,7 @@ namespace AxHelixProducerLib {
                 return EngineJob.Invalid(EngineJob.UnreadableFileMessageID, "Cannot read file",
                     "\"" + bstrXMLFile + "\" cannot be read: " + ex.Message);
             }
-            return EngineJob.Validate(text, bstrXMLFile, "Job");
+            return EngineJob.ValidateJob(text, bstrXMLFile);
         }
 
         public ValidationReturn ValidateAudience(string bstrXML, bool bSchemaValidationOnly) {
@@ -329,30 +342,35 @@ namespace AxHelixProducerLib {
             set { this.statisticsUpdateInterval = value; }
         }
 
-        // ---- devices: it captures nothing ----
+        // ---- devices: one stand-in device of each kind, which captures nothing ----
 
         public object GetAudioDevices() {
-            return new object[0];
+            return new object[] { EngineSource.AudioDeviceName };
         }
 
         public object GetVideoDevices() {
-            return new object[0];
+            return new object[] { EngineSource.VideoDeviceName };
         }
 
         public object GetAudioDeviceDialogNames(int ulDeviceID) {
-            return new object[0];
+            return ulDeviceID == EngineSource.DeviceID ? new object[] { AudioDialogName } : new object[0];
         }
 
         public object GetVideoDeviceDialogNames(int ulDeviceID) {
-            return new object[0];
+            return ulDeviceID == EngineSource.DeviceID ? new object[] { VideoDialogName } : new object[0];
         }
 
+        // The device's dialog has nothing to show here: it opens nothing and changes no setting.
         public void LoadAudioDeviceDialog(int ulDeviceID, string bstrDialogName) {
-            throw this.Fail(E_INVALIDARG, "There is no audio device " + ulDeviceID + ".");
+            if (ulDeviceID != EngineSource.DeviceID || bstrDialogName != AudioDialogName) {
+                throw this.Fail(E_INVALIDARG, "There is no audio device " + ulDeviceID + " with the dialog \"" + bstrDialogName + "\".");
+            }
         }
 
         public void LoadVideoDeviceDialog(int ulDeviceID, string bstrDialogName) {
-            throw this.Fail(E_INVALIDARG, "There is no video device " + ulDeviceID + ".");
+            if (ulDeviceID != EngineSource.DeviceID || bstrDialogName != VideoDialogName) {
+                throw this.Fail(E_INVALIDARG, "There is no video device " + ulDeviceID + " with the dialog \"" + bstrDialogName + "\".");
+            }
         }
 
         // ---- input preview ----

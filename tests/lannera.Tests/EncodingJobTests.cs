@@ -20,12 +20,14 @@ namespace lannera.Tests
 			get { return ProgramHarness.Field<AxHelixProducer>(typeof(EncoderControl), "Producer"); }
 		}
 
-		// File input and the MP3 output type (its codec needs no other flag); restored by Restore.
+		// File and device input and the MP3 output type (its codec needs no other flag); restored
+		// by Restore.
 		private static bool[] Grant()
 		{
-			bool[] saved = { SKU.EnableInputFile, SKU.EnableMP3 };
+			bool[] saved = { SKU.EnableInputFile, SKU.EnableMP3, SKU.EnableInputCapture };
 			SKU.EnableInputFile = true;
 			SKU.EnableMP3 = true;
+			SKU.EnableInputCapture = true;
 			CodecTable.LoadCodecTable();
 			return saved;
 		}
@@ -34,6 +36,7 @@ namespace lannera.Tests
 		{
 			SKU.EnableInputFile = saved[0];
 			SKU.EnableMP3 = saved[1];
+			SKU.EnableInputCapture = saved[2];
 			CodecTable.LoadCodecTable();
 		}
 
@@ -271,6 +274,77 @@ namespace lannera.Tests
 			finally
 			{
 				ProgramHarness.Run(() => tabs.SelectedIndex = 0);
+			}
+		}
+
+		[Fact]
+		public void ACaptureJobRunsWithoutAPercentUntilStopped()
+		{
+			bool[] saved;
+			MainForm form = StartLicensed(out saved);
+			string target = ProgramHarness.TempName(".mp3");
+			ToolStripStatusLabel status = ProgramHarness.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel");
+			ToolStripItem barItem = ProgramHarness.Field<ToolStripItem>(form, "toolStripProgressBar");
+			try
+			{
+				ProgramHarness.Run(() =>
+				{
+					MakeEncodableJob("", target);
+					JobFile.Top.Contents.EnableTwoPass = false;
+					ProgramHarness.Field<RadioButton>(form, "inputRadioButtonDevice").PerformClick();
+					ProgramHarness.Call(form, "inputVideoDevice_Enter", null, EventArgs.Empty);
+					ProgramHarness.Field<ComboBox>(form, "inputVideoDevice").SelectedIndex = 1;
+				});
+				StartWithButton(form);
+
+				Assert.True(ProgramHarness.WaitFor(() => status.Text == "Encoder Status: Running"), status.Text);
+				ProgramHarness.Run(() =>
+				{
+					Assert.Contains("VideoDeviceID=\"0\"", Producer.JobXMLString);
+					Assert.True(barItem.Visible);
+					Assert.False(ProgramHarness.Field<bool>(ProgramHarness.Field<ProgressBarControl>(barItem, "progressBar"), "Finite"));
+					Assert.Equal("", ProgramHarness.Field<ToolStripStatusLabel>(form, "toolStripPercentage").Text);
+					ProgramHarness.Call(form, "toolbarStopJob_Click", null, EventArgs.Empty);
+				});
+				Assert.True(ProgramHarness.WaitFor(() => status.Text == "Encoder Status: Idle"), status.Text);
+			}
+			finally
+			{
+				Finish(saved);
+			}
+		}
+
+		[Fact]
+		public void AJobWhoseInputFileIsMissingOpensWithTheAdvisorWarningAndDoesNotStart()
+		{
+			bool[] saved;
+			MainForm form = StartLicensed(out saved);
+			string missing = ProgramHarness.TempName(".wav");
+			string target = ProgramHarness.TempName(".mp3");
+			string path = ProgramHarness.TempName(".rpjf");
+			try
+			{
+				ProgramHarness.Run(() =>
+				{
+					MakeEncodableJob(missing, target);
+					File.WriteAllText(path, JobFile.Top.Contents.Serialize(JobFile.Top.SerializeFormat.FILE));
+				});
+				Assert.Empty(ProgramHarness.RunClosingDialogs(() => form.OnOpen(path, true)));
+				ProgramHarness.Run(() => Assert.Equal(missing, JobFile.Top.Contents.InputSection.FileInput.Filename));
+				Assert.True(ProgramHarness.WaitFor(() => SettingsAdvisor.GetNotices().Any(n =>
+					n.Severity == SettingsAdvisorItem.SeverityEnum.WARNING && n.Text.Contains("\"" + missing + "\" cannot be opened"))));
+
+				StartWithButton(form);
+				ProgramHarness.Run(() =>
+				{
+					Assert.False(Producer.IsRunning);
+					Assert.Contains(missing, Producer.JobXMLString);
+				});
+			}
+			finally
+			{
+				Finish(saved);
+				Delete(path);
 			}
 		}
 

@@ -234,25 +234,26 @@ namespace lannera.Tests
 				SelectDeviceInput(form);
 				ProgramHarness.Run(() =>
 				{
-					// a job made where devices 2 and 1 existed
+					// a job made where audio device 2 existed
 					CaptureInput.AudioDeviceIndex = 2;
-					CaptureInput.VideoDeviceIndex = 1;
 					// the lists are read again when they get the focus
 					ProgramHarness.Call(form, "inputAudioDevice_Enter", null, EventArgs.Empty);
 					ProgramHarness.Call(form, "inputVideoDevice_Enter", null, EventArgs.Empty);
-					Assert.Equal(new object[] { "None" }, audio.Items.Cast<object>());
-					Assert.Equal(new object[] { "None" }, video.Items.Cast<object>());
-					Assert.Equal(new[] { "None" }, form.KnownAudioDevices);
+					Assert.Equal(new object[] { "None", "Stand-in audio device" }, audio.Items.Cast<object>());
+					Assert.Equal(new object[] { "None", "Stand-in video device" }, video.Items.Cast<object>());
+					Assert.Equal(0, audio.SelectedIndex);
 
-					// the user picks "None", the only entry
-					audio.SelectedIndex = 0;
-					video.SelectedIndex = 0;
-					ProgramHarness.Call(form, "inputAudioDevice_SelectedIndexChanged", null, EventArgs.Empty);
-					ProgramHarness.Call(form, "inputVideoDevice_SelectedIndexChanged", null, EventArgs.Empty);
-					Assert.Equal(-1, CaptureInput.AudioDeviceIndex);
-					Assert.Equal(-1, CaptureInput.VideoDeviceIndex);
-					Assert.Equal("", Producer.JobXMLString);
+					// the user picks both devices; the job keeps their indexes and is pushed
+					audio.SelectedIndex = 1;
+					video.SelectedIndex = 1;
+					Assert.Equal(0, CaptureInput.AudioDeviceIndex);
+					Assert.Equal(0, CaptureInput.VideoDeviceIndex);
+					Assert.Contains("AudioDeviceID=\"0\"", Producer.JobXMLString);
+					Assert.Contains("VideoDeviceID=\"0\"", Producer.JobXMLString);
 				});
+				// the engine's measure of the device reaches the source panel
+				Assert.True(ProgramHarness.WaitFor(() => Tree(form, "treeVideo").Contains("Device: Stand-in video device")));
+				ProgramHarness.Run(() => Assert.Contains("Framesize: 640 x 480", Tree(form, "treeVideo")));
 			}
 			finally
 			{
@@ -261,31 +262,39 @@ namespace lannera.Tests
 		}
 
 		[Fact]
-		public void J20_WithoutDevicesTheSettingsButtonsOfferNoDialog()
+		public void J20_EachSettingsButtonOffersItsDevicesDialogWhichKeepsTheJob()
 		{
 			bool[] saved;
 			MainForm form = StartLicensed(out saved);
+			ContextMenuStrip menu = Widget<ContextMenuStrip>(form, "contextMenu");
 			try
 			{
 				SelectDeviceInput(form);
-				List<string> dialogs = ProgramHarness.RunClosingDialogs(() =>
+				foreach (string kind in new[] { "Audio", "Video" })
 				{
-					Assert.False(Widget<Button>(form, "inputAudioDeviceBrowse").Enabled);
-					Assert.False(Widget<Button>(form, "inputVideoDeviceBrowse").Enabled);
-					ProgramHarness.Call(form, "inputAudioDeviceBrowse_Click", null, EventArgs.Empty);
-					ProgramHarness.Call(form, "inputVideoDeviceBrowse_Click", null, EventArgs.Empty);
-					ToolStripMenuItem item = new ToolStripMenuItem("Video Capture Pin");
-					ProgramHarness.Call(form, "OnOpenAudioDialog", item, EventArgs.Empty);
-					ProgramHarness.Call(form, "OnOpenVideoDialog", item, EventArgs.Empty);
-				});
-				Assert.Empty(dialogs);
-				ProgramHarness.Run(() =>
-				{
-					ContextMenuStrip menu = Widget<ContextMenuStrip>(form, "contextMenu");
-					Assert.Equal(0, menu.Items.Count);
-					Assert.False(menu.Visible);
-					Assert.Equal(0, CaptureInput.VideoFrameWidth);
-				});
+					Button browse = Widget<Button>(form, "input" + kind + "DeviceBrowse");
+					string job = ProgramHarness.Run(() =>
+					{
+						Assert.False(browse.Enabled);
+						ProgramHarness.Call(form, "input" + kind + "Device_Enter", null, EventArgs.Empty);
+						Widget<ComboBox>(form, "input" + kind + "Device").SelectedIndex = 1;
+						Assert.True(browse.Enabled);
+						return Producer.JobXMLString;
+					});
+					List<string> dialogs = ProgramHarness.RunClosingDialogs(() =>
+					{
+						ProgramHarness.Call(form, "input" + kind + "DeviceBrowse_Click", null, EventArgs.Empty);
+						Assert.Equal(new[] { "Stand-in " + kind.ToLower() + " settings" }, menu.Items.Cast<ToolStripItem>().Select(item => item.Text));
+						menu.Items[0].PerformClick();
+					});
+					Assert.Empty(dialogs);
+					ProgramHarness.Run(() =>
+					{
+						menu.Close();
+						Assert.Equal(job, Producer.JobXMLString);
+						Assert.True(browse.Enabled);
+					});
+				}
 			}
 			finally
 			{

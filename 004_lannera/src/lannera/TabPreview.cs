@@ -85,7 +85,6 @@ namespace lannera
                         if (stream.VideoCodecLevel != "")
                             codec = String.Format("{0} ({1})", codec, stream.VideoCodecLevel);
                         AddRow("    Video codec", codec, "", "");
-                        AddRow("    Video bitrate", Utils.BitrateToPretty(stream.VideoBitrate), "", "");
                         AddRow("    Video target bitrate", Utils.BitrateToPretty(stream.VideoTargetBitrate), "", "");
                         AddRow("    Video average bitrate", Utils.BitrateToPretty(stream.VideoAvgBitrate),
                             Utils.BitrateToPretty(stream.VideoMinBitrate), Utils.BitrateToPretty(stream.VideoMaxBitrate));
