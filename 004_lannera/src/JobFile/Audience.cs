@@ -414,8 +414,8 @@ namespace JobFile
 		}
 
 		/// <summary>
-		/// The value is the total for the whole audience. Under VBR_BITRATE it becomes the maximum
-		/// rate, otherwise the average.
+		/// The value is the video stream's own rate. Under VBR_BITRATE it becomes the maximum rate,
+		/// otherwise the average.
 		/// </summary>
 		public void SetTargetBitrate( int bitrate )
 		{
@@ -449,9 +449,9 @@ namespace JobFile
 				return;
 			}
 
-			// Adds the audio rate because SetTargetBitrate expects the combined total. For
-			// example, 200 video plus 32 audio gives a target of 232.
-			SetTargetBitrate(bitrate + this.GetAudioBitrate());
+			// The value is recorded on the video stream alone. For example, 200 video
+			// stays 200 whatever the audio rate is.
+			SetTargetBitrate(bitrate);
 		}
 
 		public string			Name = "";
