@@ -25,7 +25,7 @@ namespace JobFile
         public string SDPFilename = "";
 
         /// <summary>
-        /// Transport and SupportAdvancedSettings are not copied, so a clone takes their defaults.
+        /// SupportAdvancedSettings is not copied, so a clone takes its default.
         /// </summary>
         public override Destination Clone()
         {
@@ -35,6 +35,7 @@ namespace JobFile
             res.Streamname = Streamname;
             res.Address = Address;
             res.Port = Port;
+            res.Transport = Transport;
             res.ReconnectInterval = ReconnectInterval;
             res.AcceptResends = AcceptResends;
             res.StatisticsUpdateInterval = StatisticsUpdateInterval;
@@ -66,6 +67,7 @@ namespace JobFile
             // port such as 5004 is kept.
             if ((Port & 1) == 1)
                 Port += 1;
+            Transport = TextToTransport(node.GetAttributeString("", "Transport", ""));
             // Without advanced settings, these fields keep their current values rather than
             // reading them from the file.
             if (SupportAdvancedSettings)
@@ -81,7 +83,7 @@ namespace JobFile
         }
 
         /// <summary>
-        /// Transport is written but never read back on load, so it always reloads as its default.
+        /// Transport is written here and read back on load.
         /// </summary>
         public override XmlNode SerializeToTree(Output.OutputTypeEnum outputType, XmlNode destinationsNode, bool forceSave, Top.SerializeFormat format)
         {
