@@ -108,12 +108,15 @@ namespace JobFile
 		}
 
 		/// <summary>
-		/// The name argument is always overwritten with "Output 1", so new outputs become "Output
-		/// 1" or a numbered variant from MakeOutputNameUnique.
+		/// An empty name argument is replaced with "Output 1". The name is then made unique by
+		/// MakeOutputNameUnique, which may give it a numbered variant.
 		/// </summary>
 		public Output AddNewOutput(Output.OutputTypeEnum outputType, string name)
 		{
-			name = "Output 1";
+			if ( string.IsNullOrEmpty(name) )
+			{
+				name = "Output 1";
+			}
 
 			Output output = new Output();
 			output.Name = name;
