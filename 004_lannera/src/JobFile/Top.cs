@@ -239,7 +239,7 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
 
       string[] parts = versionString.Split('.');
       // Only major and minor are read; a missing minor becomes 0, so "3" reads as 3.0. A part that
-      // is not a number makes int.Parse throw.
+      // is not a number is recorded as an unknown version.
       for(int i=0; i<2; i++)
       {
         if(i>=parts.Length)
@@ -248,7 +248,11 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
         }
         else
         {
-          versions[i] = int.Parse(parts[i]);
+          if(!int.TryParse(parts[i], out versions[i]))
+          {
+            RecordError("Unknown Job File Version");
+            return Errors;
+          }
         }
       }
 
@@ -260,8 +264,8 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
         RecordError(string.Format("Unsupported Job File version {0}.{1}, minimum supported version is 3.0",  MajorVersion, MinorVersion));
         return Errors;
       }
-      // Any major version other than 1 or 3 returns with no error text, so callers that check for
-      // empty Errors see it as a success.
+      // Any major version other than 1 or 3 is recorded as an unknown version, so callers that
+      // check for empty Errors see it as a failure.
       if(MajorVersion == 3)
       {
         // OK
@@ -269,6 +273,7 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
       else
       {
         // Unknown
+        RecordError("Unknown Job File Version");
         return Errors;
       }
 
