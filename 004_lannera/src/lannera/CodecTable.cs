@@ -1451,10 +1451,11 @@ namespace lannera
 
         public static bool IsAllowedToCreateOutputType(JobFile.Output.OutputTypeEnum outputTypeEnum)
         {
-            // The test is more than one codec, not at least one. Load adds a "None" codec row for
-            // mp3, r5, r6 and rm, so a real codec must exist as well before the output type counts
-            // as creatable.
-            return (GetVideoCodecs(outputTypeEnum, false).Count > 1 || GetAudioCodecs(outputTypeEnum, false).Count > 1);
+            // For mp3, r5, r6 and rm the test is more than one codec, not at least one. Load adds a
+            // "None" codec row for them, so a real codec must exist as well before the output type
+            // counts as creatable. Types without that row, such as mp4, need at least one codec.
+            int minCount = (outputTypeEnum == JobFile.Output.OutputTypeEnum.MP4) ? 0 : 1;
+            return (GetVideoCodecs(outputTypeEnum, false).Count > minCount || GetAudioCodecs(outputTypeEnum, false).Count > minCount);
         }
     }
 }
