@@ -92,6 +92,12 @@ namespace lannera
             UpdateCroppingRectangle(this.CroppingRectangleSize);
         }
 
+        private static Rectangle NormalizeRectangle(Rectangle r)
+        {
+            return Rectangle.FromLTRB(Math.Min(r.Left, r.Right), Math.Min(r.Top, r.Bottom),
+                                      Math.Max(r.Left, r.Right), Math.Max(r.Top, r.Bottom));
+        }
+
         private Point MouseClientPosition
         {
             get { return this.PointToClient(Control.MousePosition); }
@@ -114,7 +120,7 @@ namespace lannera
         {
             // Nothing is drawn while either side is zero, as after a plain click.
             if (_CroppingRectangle.Height != 0 && _CroppingRectangle.Width != 0)
-                e.Graphics.DrawRectangle(_CroppingPen, _CroppingRectangle);
+                e.Graphics.DrawRectangle(_CroppingPen, NormalizeRectangle(_CroppingRectangle));
 
             // The pressed flag is cleared on the repaint that follows the release, not in
             // OnMouseUp itself.
@@ -164,6 +170,7 @@ namespace lannera
                 if (this.Cursor == Cursors.Cross)
                 {
                     this.UpdateCroppingRectangle();
+                    _CroppingRectangle = NormalizeRectangle(_CroppingRectangle);
                 }
                 // Raised on every left release, whether drawing, resizing or moving.
                 if (this.CropSelectionFinished != null)
@@ -328,8 +335,8 @@ namespace lannera
         }
 
         /// <summary>
-        /// Reading this getter resets _CurrentCursorState even when it returns false. It compares
-        /// only X, so the band spans the whole control height, not just the rectangle.
+        /// Reading this getter resets _CurrentCursorState even when it returns false. The band
+        /// spans only the rectangle's height, extended by the margin.
         /// </summary>
         protected bool IsCursorOnRightEdge
         {
@@ -337,7 +344,9 @@ namespace lannera
             {
                 _CurrentCursorState = CursorPositionState.None;
                 int diff = this._CroppingRectangle.Right - MouseClientPosition.X;
-                if (diff < HitTestMargin && diff > -HitTestMargin)
+                if (diff < HitTestMargin && diff > -HitTestMargin &&
+                    MouseClientPosition.Y > this._CroppingRectangle.Top - HitTestMargin &&
+                    MouseClientPosition.Y < this._CroppingRectangle.Bottom + HitTestMargin)
                 {
                     _CurrentCursorState = CursorPositionState.Right;
                     return true;
@@ -352,7 +361,9 @@ namespace lannera
             {
                 _CurrentCursorState = CursorPositionState.None;
                 int diff = this._CroppingRectangle.Left - MouseClientPosition.X;
-                if (diff < HitTestMargin && diff > -HitTestMargin)
+                if (diff < HitTestMargin && diff > -HitTestMargin &&
+                    MouseClientPosition.Y > this._CroppingRectangle.Top - HitTestMargin &&
+                    MouseClientPosition.Y < this._CroppingRectangle.Bottom + HitTestMargin)
                 {
                     _CurrentCursorState = CursorPositionState.Left;
                     return true;
@@ -367,7 +378,9 @@ namespace lannera
             {
                 _CurrentCursorState = CursorPositionState.None;
                 int diff = this._CroppingRectangle.Top - MouseClientPosition.Y;
-                if (diff < HitTestMargin && diff > -HitTestMargin)
+                if (diff < HitTestMargin && diff > -HitTestMargin &&
+                    MouseClientPosition.X > this._CroppingRectangle.Left - HitTestMargin &&
+                    MouseClientPosition.X < this._CroppingRectangle.Right + HitTestMargin)
                 {
                     _CurrentCursorState = CursorPositionState.Top;
                     return true;
@@ -382,7 +395,9 @@ namespace lannera
             {
                 _CurrentCursorState = CursorPositionState.None;
                 int diff = this._CroppingRectangle.Bottom - MouseClientPosition.Y;
-                if (diff < HitTestMargin && diff > -HitTestMargin)
+                if (diff < HitTestMargin && diff > -HitTestMargin &&
+                    MouseClientPosition.X > this._CroppingRectangle.Left - HitTestMargin &&
+                    MouseClientPosition.X < this._CroppingRectangle.Right + HitTestMargin)
                 {
                     _CurrentCursorState = CursorPositionState.Bottom;
                     return true;
