@@ -712,15 +712,17 @@ namespace lannera
 				DisableEncoderQueueProcessing = true;
 				Producer.JobXMLString = xml;
 				xml = Producer.JobXMLString;
-				DisableEncoderQueueProcessing = false;
 				return true;
 			}
 			catch (System.Runtime.InteropServices.COMException ex)
 			{
-				DisableEncoderQueueProcessing = false;
 				ShowActivexException("Job Upgrade", ex);
 				errors += "Unable to perform automatic upgrade of this jobfile";
 				return false;
+			}
+			finally
+			{
+				DisableEncoderQueueProcessing = false;
 			}
 		}
 
