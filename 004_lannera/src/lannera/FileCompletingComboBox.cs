@@ -25,7 +25,19 @@ namespace lannera
 			// unchanged.
 			if ((path != null) && (path != "") && Directory.Exists(path))
 			{
-				string [] files = Directory.GetFiles(path);
+				string [] files;
+				try
+				{
+					files = Directory.GetFiles(path);
+				}
+				catch (System.UnauthorizedAccessException)
+				{
+					return;
+				}
+				catch (IOException)
+				{
+					return;
+				}
 				foreach (string jobname in files)
 				{
 					// The match is case-sensitive, so ".RPJF" files are not offered.
