@@ -608,7 +608,7 @@ namespace lannera
             // Device-specific quick fixes are needed here to avoid setting the frame size too small.
             // On the Video iPod, frame sizes less than 32x32 cause the program to crash, and this code will
             // prevent that from happening (any resolution below 32x32 simply sets no resize)
-            if ((int)this.numericWidth.Value < 32)
+            if ((int)this.numericHeight.Value < 32)
             {
                 this.comboBoxVideoFrameSize.SelectedItem = "No Resize";
             }
