@@ -60,7 +60,7 @@ namespace lannera
         public Image BackgroundImage
             {
                 get { return _BackgroundImage; }
-                set { _BackgroundImage = value; }
+                set { _BackgroundImage = value; base.BackgroundImage = value; }
             }
 
 
