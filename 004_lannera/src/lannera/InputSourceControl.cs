@@ -854,10 +854,13 @@ namespace lannera
 			if (fileInput == null)
 				return;
 			// Commits the typed path without checking that the file exists. Settings derived from
-			// the input are reset and the producer is stopped on every commit, even when the name
-			// is unchanged.
-			fileInput.Filename = comboInputFile.Text;
-			MainForm.MainFormInstance.ResetInputAndPrefilterSettingsToDefaults(false);
+			// the input are reset only when the name changes; the producer is stopped on every
+			// commit.
+			if (fileInput.Filename != comboInputFile.Text)
+			{
+				fileInput.Filename = comboInputFile.Text;
+				MainForm.MainFormInstance.ResetInputAndPrefilterSettingsToDefaults(false);
+			}
 			EncoderControl.ResetProducerToStopped();
 		}
 
@@ -1276,7 +1279,7 @@ namespace lannera
 
         /// <summary>
         /// Same rule as the browse dialog: a different file resets derived settings, and
-        /// ApplyInputFilename then resets them again on every commit.
+        /// ApplyInputFilename resets them again only if the stored name still differs.
         /// </summary>
         private void fileChooserButton_FilenameChosen(string filename)
         {
