@@ -227,6 +227,7 @@ namespace lannera {
 
                 checkResize.Checked = prefilter.ScaleEnabled;
                 numericResizeToPercentage.Value = (decimal)prefilter.Scale;
+                numericAdjustVisibilityPercentage.Value = (decimal)prefilter.Visibility;
 
                 // The combo text is what ApplyValue later reads back as the filename. The chooser
                 // button is only kept in step with it.
@@ -393,6 +394,7 @@ namespace lannera {
         private void comboHorizontalType_SelectedIndexChanged(object sender, EventArgs e)
         {
             ApplyValue();
+            CheckFormValues();
         }
 
         private void comboVerticalAlignment_SelectedIndexChanged(object sender, EventArgs e)
@@ -409,6 +411,7 @@ namespace lannera {
         private void comboVerticalType_SelectedIndexChanged(object sender, EventArgs e)
         {
             ApplyValue();
+            CheckFormValues();
         }
 
         /// <summary>
