@@ -389,10 +389,10 @@ namespace lannera {
                 }
             } else if (this.checkboxAspectRatio.Checked && !IgnoreAspectRatio) {
                 // We want to maintain aspect ratio, adjust our height accordingly.
-                this.SetHeight((int)Math.Round((double)numericWidth.Value / AspectRatio), true);
+                this.SetHeight(Math.Min((int)Math.Round((double)numericWidth.Value / AspectRatio), (int)numericHeight.Maximum), true);
             } else {
                 // We're not forcing aspect ratio preservation, so just update the ratio.
-                AspectRatio = (double)numericWidth.Value / (double)numericHeight.Value;
+                AspectRatio = numericHeight.Value == 0 ? 1.0 : (double)numericWidth.Value / (double)numericHeight.Value;
             }
             LastKnownWidth = (int)numericWidth.Value;
             // Lowered before ApplyValue, which returns early while it is raised.
@@ -422,10 +422,10 @@ namespace lannera {
                 }
             } else if (this.checkboxAspectRatio.Checked && !IgnoreAspectRatio) {
                 // We want to maintain aspect ratio, adjust our width accordingly.
-                this.SetWidth((int)Math.Round((double)numericHeight.Value * AspectRatio), true);
+                this.SetWidth(Math.Min((int)Math.Round((double)numericHeight.Value * AspectRatio), (int)numericWidth.Maximum), true);
             } else {
                 // We're not forcing aspect ratio preservation, so just update the ratio.
-                AspectRatio = (double)numericWidth.Value / (double)numericHeight.Value;
+                AspectRatio = numericHeight.Value == 0 ? 1.0 : (double)numericWidth.Value / (double)numericHeight.Value;
             }
             LastKnownHeight = (int)numericHeight.Value;
             --DisableEvents;
