@@ -1444,20 +1444,23 @@ namespace lannera {
 		}
 
 		/// <summary>
-		/// Setting the check box during a rebuild also fires this handler. The re-entry guard in
-		/// UpdateControlOptionsBasedOnConstraints stops that nested call from going further.
+		/// Setting the check box during a rebuild also fires this handler, which then returns at
+		/// once so the loaded method is kept.
 		/// </summary>
 		private void checkBoxPerformVBR_CheckedChanged(object sender, EventArgs e) {
+			if (this.DisableCheckFormValues > 0) return;
 			this.ApplyRateControlChange();
 			this.UpdateControlOptionsBasedOnConstraints();
 		}
 
 		private void radioTargetQuality_CheckedChanged(object sender, EventArgs e) {
+			if (this.DisableCheckFormValues > 0) return;
 			this.ApplyRateControlChange();
 			this.UpdateControlOptionsBasedOnConstraints();
 		}
 
 		private void radioMaxBitrate_CheckedChanged(object sender, EventArgs e) {
+			if (this.DisableCheckFormValues > 0) return;
 			this.ApplyRateControlChange();
 			this.UpdateControlOptionsBasedOnConstraints();
 		}
