@@ -252,6 +252,13 @@ namespace lannera
             UpdateList();
             CheckFormValues();
             
+            // Multi-select is switched on before preselection when the budget is above one, so
+            // every preselected name survives.
+            if (MaxSelectedItems > 1)
+            {
+                listAudiences.SelectionMode = SelectionMode.MultiExtended;
+            }
+            
             // Preselection matches by display name, so names missing from the filtered list are
             // skipped without error.
             if (selectedNames != null)
@@ -271,13 +278,6 @@ namespace lannera
             if (dialogType == DialogTypeEnum.EDIT_PREFERENCES)
             {
                 buttonOK.Text = "&OK";
-            }
-            
-            // Multi-select is switched on only after preselection, so with a budget above one only
-            // the last preselected name survives.
-            if (MaxSelectedItems > 1)
-            {
-                listAudiences.SelectionMode = SelectionMode.MultiExtended;
             }
         }
         
