@@ -346,6 +346,7 @@ namespace lannera
             // numericTTL
             // 
             numericTTL.Location = new Point(157, 23);
+            numericTTL.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
             numericTTL.Name = "numericTTL";
             numericTTL.Size = new Size(57, 20);
             numericTTL.TabIndex = 40;
