@@ -33,6 +33,7 @@ namespace lannera {
 			Destination = destination;
 
 			comboBoxName.Text = destination.Name;
+			comboBoxStreamName.Text = destination.Streamname;
 
 			// Clearing selection before clearing items makes the reselect of "RTP Multicast" raise
 			// SelectedIndexChanged, which the guard ignores.
