@@ -26,7 +26,7 @@ namespace lannera
 		/// <summary>
 		/// The list shows this sentinel only when no template passes the type filter and the name
 		/// filter is empty; GetDestinationTemplate turns it into a new destination of the filtered
-		/// type, so it must never match a real template name.
+		/// type unless a template passing the type filter has the same name.
 		/// </summary>
 		private const string EMPTY = "Default"; // not used to be default the EMPTY is used to indicate "no selection".
 		private const string ALL_HELIX = "All Helix Broadcast Types";
@@ -409,7 +409,8 @@ namespace lannera
 			string name = (string) this.listDestinations.SelectedItem;
 
 			// If they just want the default for the first type in the filter list, give them that:
-			if (name == TabOutputDestinationTemplates.EMPTY)
+			if (name == TabOutputDestinationTemplates.EMPTY &&
+				!TemplateDestinations.Exists (delegate (Destination d) { return d.Name == name && DestinationMatchesDestinationType (d); }))
 			{
 				// Both "all" filters fall back to an advanced push destination; ALL_RTP falls back
 				// to an RTP push destination.
