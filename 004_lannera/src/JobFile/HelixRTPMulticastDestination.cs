@@ -25,7 +25,7 @@ namespace JobFile
         public string SDPFilename = "";
 
         /// <summary>
-        /// Transport and SupportAdvancedSettings are not copied, so a clone takes their defaults.
+        /// SupportAdvancedSettings is not copied, so a clone takes its default.
         /// </summary>
         public override Destination Clone()
         {
@@ -35,6 +35,7 @@ namespace JobFile
             res.Streamname = Streamname;
             res.MulticastAddress = MulticastAddress;
             res.MulticastPort = MulticastPort;
+            res.Transport = Transport;
             res.ReconnectInterval = ReconnectInterval;
             res.AcceptResends = AcceptResends;
             res.StatisticsUpdateInterval = StatisticsUpdateInterval;
@@ -65,6 +66,7 @@ namespace JobFile
             // An odd port is raised to the next even number, for example 5005 becomes 5006.
             if ((MulticastPort & 1) == 1)
                 MulticastPort += 1;
+            Transport = TextToTransport(node.GetAttributeString("", "Transport", ""));
             // These values are read only when advanced settings are supported; otherwise the
             // fields keep their current values.
             if (SupportAdvancedSettings)
@@ -80,7 +82,7 @@ namespace JobFile
         }
 
         /// <summary>
-        /// Transport is written but not read back, so on load it always reverts to its default.
+        /// Transport is written here and read back on load.
         /// </summary>
         public override XmlNode SerializeToTree(Output.OutputTypeEnum outputType, XmlNode destinationsNode, bool forceSave, Top.SerializeFormat format)
         {
