@@ -74,6 +74,7 @@ namespace lannera
             Destination = destination;
 
             this.comboBoxName.Text = destination.Name;
+            this.comboBoxStreamName.Text = destination.Streamname;
 
             this.comboBoxType.SelectedIndex = -1;
             this.comboBoxType.Items.Clear();
