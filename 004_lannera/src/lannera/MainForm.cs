@@ -1861,16 +1861,20 @@ namespace lannera
         }
 
         /// <summary>
-        /// Stores the combo text as the input file, resets trim and crop, and resets the producer.
-        /// Enter, leaving the combo, browsing and drag-drop all apply the file this way.
+        /// Stores the combo text as the input file, resets trim and crop when the name changes,
+        /// and resets the producer. Enter, leaving the combo, browsing and drag-drop all apply the
+        /// file this way.
         /// </summary>
         private void ApplyInputFilename()
         {
             JobFile.FileInput fileInput = JobFile.Top.Contents.InputSection.FileInput;
 
-            fileInput.Filename = comboInputFile.Text;
+            if (fileInput.Filename != comboInputFile.Text)
+            {
+                fileInput.Filename = comboInputFile.Text;
 
-            ResetInputAndPrefilterSettingsToDefaults(false);
+                ResetInputAndPrefilterSettingsToDefaults(false);
+            }
 
             EncoderControl.ResetProducerToStopped();
         }
