@@ -197,6 +197,10 @@ namespace lannera.Tests
 					Assert.Contains("StartPosition=\"0.5\"", job);
 					Assert.Contains("EndPosition=\"1.5\"", job);
 
+					// leaving the file box with the same name keeps the trim
+					ProgramHarness.Call(form, "comboInputFile_Leave", null, EventArgs.Empty);
+					Assert.True(FileInput.StartTimeEnabled && FileInput.EndTimeEnabled);
+
 					// clearing the end box's checkbox plays to the end again
 					Widget<CheckBox>(form, "checkEndTimeEnabled").Checked = false;
 					Assert.False(FileInput.EndTimeEnabled);

@@ -62,6 +62,14 @@ namespace lannera.Tests
 					mp4.Audiences.Add(new Audience(Output.OutputTypeEnum.MP4));
 					mp4.FileDestination.FileName = "clip.mp4";
 					mp4.ClipInfo.SetEntry("Author", "Newsroom", "eng");
+					HelixRTPPushDestination relay = new HelixRTPPushDestination();
+					relay.Name = "Relay";
+					relay.Transport = Destination.TransportEnum.TCP;
+					mp4.Destinations.Add(relay);
+					HelixRTPMulticastDestination group = new HelixRTPMulticastDestination();
+					group.Name = "Group";
+					group.Transport = Destination.TransportEnum.TCP;
+					mp4.Destinations.Add(group);
 
 					string saved = job.Serialize(Top.SerializeFormat.FILE);
 					Top loaded = Top.CreateFromString(saved);
@@ -87,6 +95,8 @@ namespace lannera.Tests
 					Assert.Equal("Evening news", rmLoaded.ClipInfo.GetEntry("Title"));
 					Assert.Equal(Output.OutputTypeEnum.MP4, loaded.OutputSection.Outputs[1].OutputType);
 					Assert.Equal("Newsroom", loaded.OutputSection.Outputs[1].ClipInfo.GetEntry("Author"));
+					Assert.Equal(Destination.TransportEnum.TCP, Assert.IsType<HelixRTPPushDestination>(loaded.OutputSection.Outputs[1].Destinations[0]).Transport);
+					Assert.Equal(Destination.TransportEnum.TCP, Assert.IsType<HelixRTPMulticastDestination>(loaded.OutputSection.Outputs[1].Destinations[1]).Transport);
 					Assert.Equal(saved, loaded.Serialize(Top.SerializeFormat.FILE));
 				});
 			}
@@ -245,6 +255,8 @@ namespace lannera.Tests
 				Assert.Equal("This file is not a Job File\r\n", new Top().DeserializeFromString("<Audience xmlns=\"" + JobNamespace + "3.0\" />"));
 				Assert.Equal("Unknown Job File Version\r\n", new Top().DeserializeFromString("<Job xmlns=\"http://example.net/job.3.0\" />"));
 				Assert.Equal("Unsupported Job File version 1.0, minimum supported version is 3.0\r\n", new Top().DeserializeFromString("<Job xmlns=\"" + JobNamespace + "1.0\" />"));
+				Assert.Equal("Unknown Job File Version\r\n", new Top().DeserializeFromString("<Job xmlns=\"" + JobNamespace + "4.0\" />"));
+				Assert.Equal("Unknown Job File Version\r\n", new Top().DeserializeFromString("<Job xmlns=\"" + JobNamespace + "3.x\" />"));
 
 				// a later minor version loads; a job without the attribute encodes in two passes
 				Top job = Top.CreateFromString("<Job xmlns=\"" + JobNamespace + "3.2\"><ParInputs /><ParOutputs /></Job>");

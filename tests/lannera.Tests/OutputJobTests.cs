@@ -443,6 +443,48 @@ namespace lannera.Tests
 		}
 
 		[Fact]
+		public void TheAudienceAndServerDialogsKeepTheSettingsTheyAreGiven()
+		{
+			ProgramHarness.Start();
+			using (new Licence("EnableRM", "EnableRA", "EnableRV"))
+			{
+				ProgramHarness.Run(() =>
+				{
+					Output output = new Output();
+					JobFile.Audience audience = new JobFile.Audience(Output.OutputTypeEnum.RA_RV);
+					audience.VideoStream.RateControlMethod = JobFile.VideoStream.RateControlMethodEnum.VBR_UNCONSTRAINED_QUALITY;
+					using (new TabOutputAudience2(output, audience))
+						Assert.Equal(JobFile.VideoStream.RateControlMethodEnum.VBR_UNCONSTRAINED_QUALITY, audience.VideoStream.RateControlMethod);
+
+					JobFile.HelixRTPPushDestination push = new JobFile.HelixRTPPushDestination();
+					push.Streamname = "show";
+					push.Transport = JobFile.Destination.TransportEnum.TCP;
+					JobFile.HelixRTPMulticastDestination group = new JobFile.HelixRTPMulticastDestination();
+					group.Streamname = "show";
+					JobFile.HelixMulticastDestination multicast = new JobFile.HelixMulticastDestination();
+					multicast.MulticastTTL = 200;
+					using (TabOutputDestination dialog = new TabOutputDestination(output, push))
+					{
+						ProgramHarness.Field<TabOutputDestinationRtp>(dialog, "Rtp").WidgetsToDestination();
+						push = (JobFile.HelixRTPPushDestination)dialog.Destination;
+						Assert.Equal("show", push.Streamname);
+						Assert.Equal(JobFile.Destination.TransportEnum.TCP, push.Transport);
+					}
+					using (TabOutputDestination dialog = new TabOutputDestination(output, group))
+					{
+						ProgramHarness.Field<TabOutputDestinationRtpMulticast>(dialog, "RtpMulticast").WidgetsToDestination();
+						Assert.Equal("show", dialog.Destination.Streamname);
+					}
+					using (TabOutputDestination dialog = new TabOutputDestination(output, multicast))
+					{
+						ProgramHarness.Field<TabOutputDestinationMulticast>(dialog, "MulticastPush").WidgetsToDestination();
+						Assert.Equal(200, ((JobFile.HelixMulticastDestination)dialog.Destination).MulticastTTL);
+					}
+				});
+			}
+		}
+
+		[Fact]
 		public void MetadataOffersAndCopiesOnlyWhatTheOutputTypeTakes()
 		{
 			TabOutput tab = Tab();

@@ -97,6 +97,10 @@ namespace lannera.Tests
 					Assert.Equal(1, Engine.PrefilterVideoResizeSettings.Enabled);
 					Assert.Equal(160, Engine.PrefilterVideoResizeSettings.ResizeWidth);
 					Assert.Equal(120, Engine.PrefilterVideoResizeSettings.ResizeHeight);
+					// with the 4:3 ratio kept, a tall frame stops the width at its maximum
+					ProgramHarness.Field<CheckBox>(resize, "checkboxAspectRatio").Checked = true;
+					ProgramHarness.Field<NumericUpDown>(resize, "numericHeight").Value = 2000;
+					Assert.Equal(2048, input.VideoResizePrefilter.Width);
 
 					// black level: the job only; the engine learns of it with the next job push
 					Assert.DoesNotContain("VideoBlackLevelPrefilter", Engine.JobXMLString);
