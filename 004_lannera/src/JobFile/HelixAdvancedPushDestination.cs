@@ -111,55 +111,55 @@ namespace JobFile
         public override void ImportValuesFrom(Destination destination)
         {
             base.ImportValuesFrom(destination);
-            HelixPushDestination d1 = destination as HelixPushDestination;
-            HelixAdvancedPushDestination d2 = destination as HelixAdvancedPushDestination;
-            HelixMulticastDestination d3 = destination as HelixMulticastDestination;
-            HelixPullDestination d4 = destination as HelixPullDestination;
-            HelixRTPPushDestination d5 = destination as HelixRTPPushDestination;
-            HelixRTPMulticastDestination d6 = destination as HelixRTPMulticastDestination;
-            if (d1 != null)
+            HelixPushDestination pushSource = destination as HelixPushDestination;
+            HelixAdvancedPushDestination advancedPushSource = destination as HelixAdvancedPushDestination;
+            HelixMulticastDestination multicastSource = destination as HelixMulticastDestination;
+            HelixPullDestination pullSource = destination as HelixPullDestination;
+            HelixRTPPushDestination rtpPushSource = destination as HelixRTPPushDestination;
+            HelixRTPMulticastDestination rtpMulticastSource = destination as HelixRTPMulticastDestination;
+            if (pushSource != null)
             {
-                Address = d1.Address;
-                Password = d1.Password;
-                SavePassword = d1.SavePassword;
-                Transport = d1.Transport;
-                ReconnectInterval = d1.ReconnectInterval;
-                AcceptResends = d1.AcceptResends;
-                FecPercent = d1.FecPercent;
-                FecOffset = d1.FecOffset;
+                Address = pushSource.Address;
+                Password = pushSource.Password;
+                SavePassword = pushSource.SavePassword;
+                Transport = pushSource.Transport;
+                ReconnectInterval = pushSource.ReconnectInterval;
+                AcceptResends = pushSource.AcceptResends;
+                FecPercent = pushSource.FecPercent;
+                FecOffset = pushSource.FecOffset;
             }
-            else if (d2 != null)
+            else if (advancedPushSource != null)
             {
             }
-            else if (d3 != null)
+            else if (multicastSource != null)
             {
-                Address = d3.MulticastAddress;
-                Port = d3.MulticastPort;
-                Password = d3.Password;
-                SavePassword = d3.SavePassword;
-                ReconnectInterval = d3.ReconnectInterval;
-                FecPercent = d3.FecPercent;
-                FecOffset = d3.FecOffset;
+                Address = multicastSource.MulticastAddress;
+                Port = multicastSource.MulticastPort;
+                Password = multicastSource.Password;
+                SavePassword = multicastSource.SavePassword;
+                ReconnectInterval = multicastSource.ReconnectInterval;
+                FecPercent = multicastSource.FecPercent;
+                FecOffset = multicastSource.FecOffset;
             }
-            else if (d4 != null)
+            else if (pullSource != null)
             {
-                Address = d4.EncoderAddress;
-                Port = d4.EncoderListenPort;
-                Password = d4.Password;
-                SavePassword = d4.SavePassword;
-                ReconnectInterval = d4.KeepAliveTimeout;
+                Address = pullSource.EncoderAddress;
+                Port = pullSource.EncoderListenPort;
+                Password = pullSource.Password;
+                SavePassword = pullSource.SavePassword;
+                ReconnectInterval = pullSource.KeepAliveTimeout;
             }
-            else if (d5 != null)
+            else if (rtpPushSource != null)
             {
-                Address = d5.Address;
-                ReconnectInterval = d5.ReconnectInterval;
-                AcceptResends = d5.AcceptResends;
+                Address = rtpPushSource.Address;
+                ReconnectInterval = rtpPushSource.ReconnectInterval;
+                AcceptResends = rtpPushSource.AcceptResends;
             }
-            else if (d6 != null)
+            else if (rtpMulticastSource != null)
             {
-                Address = d6.MulticastAddress;
-                ReconnectInterval = d6.ReconnectInterval;
-                AcceptResends = d6.AcceptResends;
+                Address = rtpMulticastSource.MulticastAddress;
+                ReconnectInterval = rtpMulticastSource.ReconnectInterval;
+                AcceptResends = rtpMulticastSource.AcceptResends;
             }
             else
                 Debug.Assert(false);

@@ -95,50 +95,50 @@ namespace JobFile
         public override void ImportValuesFrom(Destination destination)
         {
             base.ImportValuesFrom(destination);
-            HelixPushDestination d1 = destination as HelixPushDestination;
-            HelixAdvancedPushDestination d2 = destination as HelixAdvancedPushDestination;
-            HelixMulticastDestination d3 = destination as HelixMulticastDestination;
-            HelixPullDestination d4 = destination as HelixPullDestination;
-            HelixRTPPushDestination d5 = destination as HelixRTPPushDestination;
-            HelixRTPMulticastDestination d6 = destination as HelixRTPMulticastDestination;
-            if (d1 != null)
+            HelixPushDestination pushSource = destination as HelixPushDestination;
+            HelixAdvancedPushDestination advancedPushSource = destination as HelixAdvancedPushDestination;
+            HelixMulticastDestination multicastSource = destination as HelixMulticastDestination;
+            HelixPullDestination pullSource = destination as HelixPullDestination;
+            HelixRTPPushDestination rtpPushSource = destination as HelixRTPPushDestination;
+            HelixRTPMulticastDestination rtpMulticastSource = destination as HelixRTPMulticastDestination;
+            if (pushSource != null)
             {
-                MulticastAddress = d1.Address;
-                Password = d1.Password;
-                SavePassword = d1.SavePassword;
-                ReconnectInterval = d1.ReconnectInterval;
-                FecPercent = d1.FecPercent;
-                FecOffset = d1.FecOffset;
+                MulticastAddress = pushSource.Address;
+                Password = pushSource.Password;
+                SavePassword = pushSource.SavePassword;
+                ReconnectInterval = pushSource.ReconnectInterval;
+                FecPercent = pushSource.FecPercent;
+                FecOffset = pushSource.FecOffset;
             }
-            else if (d2 != null)
+            else if (advancedPushSource != null)
             {
                 // The advanced push source's reconnect interval is not carried over here, though
                 // the other importers take it.
-                MulticastAddress = d2.Address;
-                Password = d2.Password;
-                SavePassword = d2.SavePassword;
-                FecPercent = d2.FecPercent;
-                FecOffset = d2.FecOffset;
+                MulticastAddress = advancedPushSource.Address;
+                Password = advancedPushSource.Password;
+                SavePassword = advancedPushSource.SavePassword;
+                FecPercent = advancedPushSource.FecPercent;
+                FecOffset = advancedPushSource.FecOffset;
             }
-            else if (d3 != null)
+            else if (multicastSource != null)
             {
             }
-            else if (d4 != null)
+            else if (pullSource != null)
             {
-                MulticastAddress = d4.EncoderAddress;
-                Password = d4.Password;
-                SavePassword = d4.SavePassword;
-                ReconnectInterval = d4.KeepAliveTimeout;
+                MulticastAddress = pullSource.EncoderAddress;
+                Password = pullSource.Password;
+                SavePassword = pullSource.SavePassword;
+                ReconnectInterval = pullSource.KeepAliveTimeout;
             }
-            else if (d5 != null)
+            else if (rtpPushSource != null)
             {
-                MulticastAddress = d5.Address;
-                ReconnectInterval = d5.ReconnectInterval;
+                MulticastAddress = rtpPushSource.Address;
+                ReconnectInterval = rtpPushSource.ReconnectInterval;
             }
-            else if (d6 != null)
+            else if (rtpMulticastSource != null)
             {
-                MulticastAddress = d6.MulticastAddress;
-                ReconnectInterval = d6.ReconnectInterval;
+                MulticastAddress = rtpMulticastSource.MulticastAddress;
+                ReconnectInterval = rtpMulticastSource.ReconnectInterval;
             }
             else
                 Debug.Assert(false);

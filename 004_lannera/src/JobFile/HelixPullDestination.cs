@@ -84,45 +84,45 @@ namespace JobFile
         public override void ImportValuesFrom(Destination destination)
         {
             base.ImportValuesFrom(destination);
-            HelixPushDestination d1 = destination as HelixPushDestination;
-            HelixAdvancedPushDestination d2 = destination as HelixAdvancedPushDestination;
-            HelixMulticastDestination d3 = destination as HelixMulticastDestination;
-            HelixPullDestination d4 = destination as HelixPullDestination;
-            HelixRTPPushDestination d5 = destination as HelixRTPPushDestination;
-            HelixRTPMulticastDestination d6 = destination as HelixRTPMulticastDestination;
-            if (d1 != null)
+            HelixPushDestination pushSource = destination as HelixPushDestination;
+            HelixAdvancedPushDestination advancedPushSource = destination as HelixAdvancedPushDestination;
+            HelixMulticastDestination multicastSource = destination as HelixMulticastDestination;
+            HelixPullDestination pullSource = destination as HelixPullDestination;
+            HelixRTPPushDestination rtpPushSource = destination as HelixRTPPushDestination;
+            HelixRTPMulticastDestination rtpMulticastSource = destination as HelixRTPMulticastDestination;
+            if (pushSource != null)
             {
-                EncoderAddress = d1.Address;
-                Password = d1.Password;
-                SavePassword = d1.SavePassword;
-                KeepAliveTimeout = d1.ReconnectInterval;
+                EncoderAddress = pushSource.Address;
+                Password = pushSource.Password;
+                SavePassword = pushSource.SavePassword;
+                KeepAliveTimeout = pushSource.ReconnectInterval;
             }
-            else if (d2 != null)
+            else if (advancedPushSource != null)
             {
-                EncoderAddress = d2.Address;
-                Password = d2.Password;
-                SavePassword = d2.SavePassword;
-                KeepAliveTimeout = d2.ReconnectInterval;
+                EncoderAddress = advancedPushSource.Address;
+                Password = advancedPushSource.Password;
+                SavePassword = advancedPushSource.SavePassword;
+                KeepAliveTimeout = advancedPushSource.ReconnectInterval;
             }
-            else if (d3 != null)
+            else if (multicastSource != null)
             {
-                EncoderAddress = d3.MulticastAddress;
-                Password = d3.Password;
-                SavePassword = d3.SavePassword;
-                KeepAliveTimeout = d3.ReconnectInterval;
+                EncoderAddress = multicastSource.MulticastAddress;
+                Password = multicastSource.Password;
+                SavePassword = multicastSource.SavePassword;
+                KeepAliveTimeout = multicastSource.ReconnectInterval;
             }
-            else if (d4 != null)
+            else if (pullSource != null)
             {
             }
-            else if (d5 != null)
+            else if (rtpPushSource != null)
             {
-                EncoderAddress = d5.Address;
-                KeepAliveTimeout = d5.ReconnectInterval;
+                EncoderAddress = rtpPushSource.Address;
+                KeepAliveTimeout = rtpPushSource.ReconnectInterval;
             }
-            else if (d6 != null)
+            else if (rtpMulticastSource != null)
             {
-                EncoderAddress = d6.MulticastAddress;
-                KeepAliveTimeout = d6.ReconnectInterval;
+                EncoderAddress = rtpMulticastSource.MulticastAddress;
+                KeepAliveTimeout = rtpMulticastSource.ReconnectInterval;
             }
             else
                 Debug.Assert(false);

@@ -131,51 +131,51 @@ namespace JobFile
         public override void ImportValuesFrom(Destination destination)
         {
             base.ImportValuesFrom(destination);
-            HelixAdvancedPushDestination d1 = destination as HelixAdvancedPushDestination;
-            HelixMulticastDestination d2 = destination as HelixMulticastDestination;
-            HelixPullDestination d3 = destination as HelixPullDestination;
-            HelixRTPPushDestination d4 = destination as HelixRTPPushDestination;
-            HelixRTPMulticastDestination d5 = destination as HelixRTPMulticastDestination;
-            if (d1 != null)
+            HelixAdvancedPushDestination advancedPushSource = destination as HelixAdvancedPushDestination;
+            HelixMulticastDestination multicastSource = destination as HelixMulticastDestination;
+            HelixPullDestination pullSource = destination as HelixPullDestination;
+            HelixRTPPushDestination rtpPushSource = destination as HelixRTPPushDestination;
+            HelixRTPMulticastDestination rtpMulticastSource = destination as HelixRTPMulticastDestination;
+            if (advancedPushSource != null)
             {
-                Address = d1.Address;
-                Password = d1.Password;
-                SavePassword = d1.SavePassword;
-                Transport = d1.Transport;
-                ReconnectInterval = d1.ReconnectInterval;
-                AcceptResends = d1.AcceptResends;
-                FecPercent = d1.FecPercent;
-                FecOffset = d1.FecOffset;
+                Address = advancedPushSource.Address;
+                Password = advancedPushSource.Password;
+                SavePassword = advancedPushSource.SavePassword;
+                Transport = advancedPushSource.Transport;
+                ReconnectInterval = advancedPushSource.ReconnectInterval;
+                AcceptResends = advancedPushSource.AcceptResends;
+                FecPercent = advancedPushSource.FecPercent;
+                FecOffset = advancedPushSource.FecOffset;
             }
-            else if (d2 != null)
+            else if (multicastSource != null)
             {
-                Address = d2.MulticastAddress;
-                Password = d2.Password;
-                SavePassword = d2.SavePassword;
-                ReconnectInterval = d2.ReconnectInterval;
-                FecPercent = d2.FecPercent;
-                FecOffset = d2.FecOffset;
+                Address = multicastSource.MulticastAddress;
+                Password = multicastSource.Password;
+                SavePassword = multicastSource.SavePassword;
+                ReconnectInterval = multicastSource.ReconnectInterval;
+                FecPercent = multicastSource.FecPercent;
+                FecOffset = multicastSource.FecOffset;
             }
-            else if (d3 != null)
+            else if (pullSource != null)
             {
-                Address = d3.EncoderAddress;
-                Password = d3.Password;
-                SavePassword = d3.SavePassword;
-                ReconnectInterval = d3.KeepAliveTimeout;
+                Address = pullSource.EncoderAddress;
+                Password = pullSource.Password;
+                SavePassword = pullSource.SavePassword;
+                ReconnectInterval = pullSource.KeepAliveTimeout;
             }
-            else if (d4 != null)
+            else if (rtpPushSource != null)
             {
-                Address = d4.Address;
-                ReconnectInterval = d4.ReconnectInterval;
-                StatisticsUpdateInterval = d4.StatisticsUpdateInterval;
-                AcceptResends = d4.AcceptResends;
+                Address = rtpPushSource.Address;
+                ReconnectInterval = rtpPushSource.ReconnectInterval;
+                StatisticsUpdateInterval = rtpPushSource.StatisticsUpdateInterval;
+                AcceptResends = rtpPushSource.AcceptResends;
             }
-            else if (d5 != null)
+            else if (rtpMulticastSource != null)
             {
-                Address = d5.MulticastAddress;
-                ReconnectInterval = d5.ReconnectInterval;
-                StatisticsUpdateInterval = d5.StatisticsUpdateInterval;
-                AcceptResends = d5.AcceptResends;
+                Address = rtpMulticastSource.MulticastAddress;
+                ReconnectInterval = rtpMulticastSource.ReconnectInterval;
+                StatisticsUpdateInterval = rtpMulticastSource.StatisticsUpdateInterval;
+                AcceptResends = rtpMulticastSource.AcceptResends;
             }
             else
                 Debug.Assert(false);

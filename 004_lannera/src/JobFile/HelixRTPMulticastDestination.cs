@@ -109,45 +109,45 @@ namespace JobFile
         public override void ImportValuesFrom(Destination destination)
         {
             base.ImportValuesFrom(destination);
-            HelixPushDestination d1 = destination as HelixPushDestination;
-            HelixAdvancedPushDestination d2 = destination as HelixAdvancedPushDestination;
-            HelixMulticastDestination d3 = destination as HelixMulticastDestination;
-            HelixPullDestination d4 = destination as HelixPullDestination;
-            HelixRTPPushDestination d5 = destination as HelixRTPPushDestination;
-            HelixRTPMulticastDestination d6 = destination as HelixRTPMulticastDestination;
-            if (d1 != null)
+            HelixPushDestination pushSource = destination as HelixPushDestination;
+            HelixAdvancedPushDestination advancedPushSource = destination as HelixAdvancedPushDestination;
+            HelixMulticastDestination multicastSource = destination as HelixMulticastDestination;
+            HelixPullDestination pullSource = destination as HelixPullDestination;
+            HelixRTPPushDestination rtpPushSource = destination as HelixRTPPushDestination;
+            HelixRTPMulticastDestination rtpMulticastSource = destination as HelixRTPMulticastDestination;
+            if (pushSource != null)
             {
-                MulticastAddress = d1.Address;
-                ReconnectInterval = d1.ReconnectInterval;
-                StatisticsUpdateInterval = d1.StatisticsUpdateInterval;
-                AcceptResends = d1.AcceptResends;
+                MulticastAddress = pushSource.Address;
+                ReconnectInterval = pushSource.ReconnectInterval;
+                StatisticsUpdateInterval = pushSource.StatisticsUpdateInterval;
+                AcceptResends = pushSource.AcceptResends;
             }
-            else if (d2 != null)
+            else if (advancedPushSource != null)
             {
-                MulticastAddress = d2.Address;
-                ReconnectInterval = d2.ReconnectInterval;
-                AcceptResends = d2.AcceptResends;
+                MulticastAddress = advancedPushSource.Address;
+                ReconnectInterval = advancedPushSource.ReconnectInterval;
+                AcceptResends = advancedPushSource.AcceptResends;
             }
-            else if (d3 != null)
+            else if (multicastSource != null)
             {
-                MulticastAddress = d3.MulticastAddress;
-                ReconnectInterval = d3.ReconnectInterval;
+                MulticastAddress = multicastSource.MulticastAddress;
+                ReconnectInterval = multicastSource.ReconnectInterval;
             }
-            else if (d4 != null)
+            else if (pullSource != null)
             {
-                MulticastAddress = d4.EncoderAddress;
-                ReconnectInterval = d4.KeepAliveTimeout;
+                MulticastAddress = pullSource.EncoderAddress;
+                ReconnectInterval = pullSource.KeepAliveTimeout;
             }
-            else if (d5 != null)
+            else if (rtpPushSource != null)
             {
-                MulticastAddress = d5.Address;
-                MulticastPort = d5.Port;
-                ReconnectInterval = d5.ReconnectInterval;
-                AcceptResends = d5.AcceptResends;
-                StatisticsUpdateInterval = d5.StatisticsUpdateInterval;
-                SDPFilename = d5.SDPFilename;
+                MulticastAddress = rtpPushSource.Address;
+                MulticastPort = rtpPushSource.Port;
+                ReconnectInterval = rtpPushSource.ReconnectInterval;
+                AcceptResends = rtpPushSource.AcceptResends;
+                StatisticsUpdateInterval = rtpPushSource.StatisticsUpdateInterval;
+                SDPFilename = rtpPushSource.SDPFilename;
             }
-            else if (d6 != null)
+            else if (rtpMulticastSource != null)
             {
             }
             else

@@ -110,45 +110,45 @@ namespace JobFile
         public override void ImportValuesFrom(Destination destination)
         {
             base.ImportValuesFrom(destination);
-            HelixPushDestination d1 = destination as HelixPushDestination;
-            HelixAdvancedPushDestination d2 = destination as HelixAdvancedPushDestination;
-            HelixMulticastDestination d3 = destination as HelixMulticastDestination;
-            HelixPullDestination d4 = destination as HelixPullDestination;
-            HelixRTPPushDestination d5 = destination as HelixRTPPushDestination;
-            HelixRTPMulticastDestination d6 = destination as HelixRTPMulticastDestination;
-            if (d1 != null)
+            HelixPushDestination pushSource = destination as HelixPushDestination;
+            HelixAdvancedPushDestination advancedPushSource = destination as HelixAdvancedPushDestination;
+            HelixMulticastDestination multicastSource = destination as HelixMulticastDestination;
+            HelixPullDestination pullSource = destination as HelixPullDestination;
+            HelixRTPPushDestination rtpPushSource = destination as HelixRTPPushDestination;
+            HelixRTPMulticastDestination rtpMulticastSource = destination as HelixRTPMulticastDestination;
+            if (pushSource != null)
             {
-                Address = d1.Address;
-                ReconnectInterval = d1.ReconnectInterval;
-                StatisticsUpdateInterval = d1.StatisticsUpdateInterval;
-                AcceptResends = d1.AcceptResends;
+                Address = pushSource.Address;
+                ReconnectInterval = pushSource.ReconnectInterval;
+                StatisticsUpdateInterval = pushSource.StatisticsUpdateInterval;
+                AcceptResends = pushSource.AcceptResends;
             }
-            else if (d2 != null)
+            else if (advancedPushSource != null)
             {
-                Address = d2.Address;
-                ReconnectInterval = d2.ReconnectInterval;
-                AcceptResends = d2.AcceptResends;
+                Address = advancedPushSource.Address;
+                ReconnectInterval = advancedPushSource.ReconnectInterval;
+                AcceptResends = advancedPushSource.AcceptResends;
             }
-            else if (d3 != null)
+            else if (multicastSource != null)
             {
-                Address = d3.MulticastAddress;
-                ReconnectInterval = d3.ReconnectInterval;
+                Address = multicastSource.MulticastAddress;
+                ReconnectInterval = multicastSource.ReconnectInterval;
             }
-            else if (d4 != null)
+            else if (pullSource != null)
             {
-                Address = d4.EncoderAddress;
-                ReconnectInterval = d4.KeepAliveTimeout;
+                Address = pullSource.EncoderAddress;
+                ReconnectInterval = pullSource.KeepAliveTimeout;
             }
-            else if (d5 != null)
+            else if (rtpPushSource != null)
             {
             }
-            else if (d6 != null)
+            else if (rtpMulticastSource != null)
             {
-                Address = d6.MulticastAddress;
-                ReconnectInterval = d6.ReconnectInterval;
-                AcceptResends = d6.AcceptResends;
-                StatisticsUpdateInterval = d6.StatisticsUpdateInterval;
-                SDPFilename = d6.SDPFilename;
+                Address = rtpMulticastSource.MulticastAddress;
+                ReconnectInterval = rtpMulticastSource.ReconnectInterval;
+                AcceptResends = rtpMulticastSource.AcceptResends;
+                StatisticsUpdateInterval = rtpMulticastSource.StatisticsUpdateInterval;
+                SDPFilename = rtpMulticastSource.SDPFilename;
             }
             else
                 Debug.Assert(false);
