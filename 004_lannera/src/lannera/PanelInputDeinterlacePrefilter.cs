@@ -127,12 +127,12 @@ namespace lannera
 		{
 			base.CheckFormValues();
 
-			bool gen  = (checkboxPrefilterEnabled.Checked) && (EditEnabled);
-			radioAutomatic.Enabled = gen;
-			radioManual.Enabled = gen;
+			bool controlsEnabled  = (checkboxPrefilterEnabled.Checked) && (EditEnabled);
+			radioAutomatic.Enabled = controlsEnabled;
+			radioManual.Enabled = controlsEnabled;
 
-			checkboxDeinterlace.Enabled = gen;
-			checkboxInverseTelecine.Enabled = gen;
+			checkboxDeinterlace.Enabled = controlsEnabled;
+			checkboxInverseTelecine.Enabled = controlsEnabled;
 
 			// Guarantees that one mode is always selected. Setting this raises
 			// ButtonAutomatic_CheckedChanged, which runs this method a second time before it
@@ -144,7 +144,7 @@ namespace lannera
 
 			// The two checkboxes can only be edited in manual mode while the panel is enabled and
 			// editable. In automatic mode ApplyValue clears both flags.
-			if (radioManual.Checked && gen)
+			if (radioManual.Checked && controlsEnabled)
 			{
 				checkboxDeinterlace.Enabled = true;
 				checkboxInverseTelecine.Enabled = true;

@@ -39,7 +39,7 @@ namespace lannera
 
 		private HelixPushDestination PushDestination;
 
-		private HelixAdvancedPushDestination AdvpushDestination;
+		private HelixAdvancedPushDestination AdvancedPushDestination;
 
 		private HelixPullDestination PullDestination;
 
@@ -70,7 +70,7 @@ namespace lannera
 			this.Destination = destination;
 			this.FileDestination = this.Destination as HelixFileDestination;
 			this.PushDestination = this.Destination as HelixPushDestination;
-			this.AdvpushDestination = this.Destination as HelixAdvancedPushDestination;
+			this.AdvancedPushDestination = this.Destination as HelixAdvancedPushDestination;
 			this.PullDestination = this.Destination as HelixPullDestination;
 			this.MulticastDestination = this.Destination as HelixMulticastDestination;
 			this.RtpDestination = this.Destination as HelixRTPPushDestination;
@@ -83,9 +83,9 @@ namespace lannera
 			{
 				this.PushDestination = new HelixPushDestination();
 			}
-			if (this.AdvpushDestination == null)
+			if (this.AdvancedPushDestination == null)
 			{
-				this.AdvpushDestination = new HelixAdvancedPushDestination();
+				this.AdvancedPushDestination = new HelixAdvancedPushDestination();
 			}
 			if (this.PullDestination == null)
 			{
@@ -216,7 +216,7 @@ namespace lannera
 			this.DisableConsistencyCheck = true;
 			HelixFileDestination helixFileDestination = this.Destination as HelixFileDestination;
 			HelixPushDestination helixPushDestination = this.Destination as HelixPushDestination;
-			HelixAdvancedPushDestination helixAdvancePushDestination = this.Destination as HelixAdvancedPushDestination;
+			HelixAdvancedPushDestination helixAdvancedPushDestination = this.Destination as HelixAdvancedPushDestination;
 			HelixPullDestination helixPullDestination = this.Destination as HelixPullDestination;
 			HelixMulticastDestination helixMulticastDestination = this.Destination as HelixMulticastDestination;
 			HelixRTPPushDestination helixRtpPushDestination = this.Destination as HelixRTPPushDestination;
@@ -234,9 +234,9 @@ namespace lannera
 				this.Push.DestinationToWidgets(helixPushDestination);
 				this.VisibleChild = this.Push;
 			}
-			if (helixAdvancePushDestination != null)
+			if (helixAdvancedPushDestination != null)
 			{
-				this.AdvancedPush.DestinationToWidgets(helixAdvancePushDestination);
+				this.AdvancedPush.DestinationToWidgets(helixAdvancedPushDestination);
 				this.VisibleChild = this.AdvancedPush;
 			}
 			if (helixMulticastDestination != null)
@@ -316,7 +316,7 @@ namespace lannera
 					this.Destination.ImportValuesFrom(oldDestination);
 					break;
 				case "Helix Advanced Push":
-					this.Destination = this.AdvpushDestination;
+					this.Destination = this.AdvancedPushDestination;
 					this.Destination.ImportValuesFrom(oldDestination);
 					break;
 				case "Helix Multicast Push":

@@ -160,8 +160,8 @@ namespace lannera
         private void numericPortStart_ValueChanged(object sender, System.EventArgs e)
         {
             int startingPort = (int)numericPortStart.Value;
-            bool only_power_of_two = ((startingPort & 0x1) == 0x1);
-            if (only_power_of_two)
+            bool startPortIsOdd = ((startingPort & 0x1) == 0x1);
+            if (startPortIsOdd)
             {
                 startingPort += 1;
                 numericPortStart.Value = startingPort;

@@ -465,11 +465,11 @@ namespace lannera
 			HelixPushDestination helixPushDestination = destination as HelixPushDestination;
 			HelixAdvancedPushDestination helixAdvancedPushDestination = destination as HelixAdvancedPushDestination;
 			HelixPullDestination helixPullDestination = destination as HelixPullDestination;
-			HelixMulticastDestination helixMmcDestination = destination as HelixMulticastDestination;
-			HelixRTPPushDestination RTpushDestination = destination as HelixRTPPushDestination;
-			HelixRTPMulticastDestination RTpmmcDestination = destination as HelixRTPMulticastDestination;
+			HelixMulticastDestination helixMulticastDestination = destination as HelixMulticastDestination;
+			HelixRTPPushDestination rtpPushDestination = destination as HelixRTPPushDestination;
+			HelixRTPMulticastDestination rtpMulticastDestination = destination as HelixRTPMulticastDestination;
 
-			if (helixMmcDestination != null || RTpmmcDestination != null) {
+			if (helixMulticastDestination != null || rtpMulticastDestination != null) {
 				if (! SKU.EnableMulticast) {
 					return false;
 				}
@@ -488,14 +488,14 @@ namespace lannera
 				return (helixPushDestination != null) ||
 					(helixAdvancedPushDestination != null) ||
 					(helixPullDestination != null) ||
-					(helixMmcDestination != null) ||
-					(RTpushDestination != null) ||
-					(RTpmmcDestination != null);
+					(helixMulticastDestination != null) ||
+					(rtpPushDestination != null) ||
+					(rtpMulticastDestination != null);
 			case ALL_HELIX:
 				return (helixPushDestination != null) ||
 					(helixAdvancedPushDestination != null) ||
 					(helixPullDestination != null) ||
-						(helixMmcDestination != null);
+						(helixMulticastDestination != null);
 			case HELIX_PUSH:
 				return (helixPushDestination != null);
 			case HELIX_PULL:
@@ -503,13 +503,13 @@ namespace lannera
 			case HELIX_ADVANCED_PUSH:
 				return (helixAdvancedPushDestination != null);
 			case HELIX_MULTICAST_PUSH:
-				return (helixMmcDestination != null);
+				return (helixMulticastDestination != null);
 			case RTP_MULTICAST_PUSH:
-				return (RTpmmcDestination != null);
+				return (rtpMulticastDestination != null);
 			case ALL_RTP:
-				return (RTpushDestination != null) || (RTpmmcDestination != null);
+				return (rtpPushDestination != null) || (rtpMulticastDestination != null);
 			case RTP_PUSH:
-				return (RTpushDestination != null);
+				return (rtpPushDestination != null);
 			}
 			Debug.Assert (false, "unknown template filter type " + FilterDestinationType);
 			return false;			
