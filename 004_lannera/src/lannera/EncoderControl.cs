@@ -447,12 +447,12 @@ namespace lannera
 			/// </summary>
 			private static string ReplaceBufferWithFilename(string text, string filename)
 			{
-				string BufferInQuotes1 = "\"Buffer\"";
-				string BufferInQuotes2 = "\"buffer\"";
+				string quotedUpperBuffer = "\"Buffer\"";
+				string quotedLowerBuffer = "\"buffer\"";
 				filename = string.Format("\"{0}\"", filename);
 
-				text = text.Replace(BufferInQuotes1, filename);
-				text = text.Replace(BufferInQuotes2, filename);
+				text = text.Replace(quotedUpperBuffer, filename);
+				text = text.Replace(quotedLowerBuffer, filename);
 				return text;
 			}
 

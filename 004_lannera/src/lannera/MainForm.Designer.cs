@@ -106,7 +106,7 @@ namespace lannera
             this.tabInput = new System.Windows.Forms.TabPage();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.inputGroup = new System.Windows.Forms.GroupBox();
-            this.labelPhase3 = new System.Windows.Forms.Label();
+            this.labelDebugBanner = new System.Windows.Forms.Label();
             this.inputRadioButtonFile = new System.Windows.Forms.RadioButton();
             this.inputRadioButtonDevice = new System.Windows.Forms.RadioButton();
             this.avPanel = new System.Windows.Forms.Panel();
@@ -917,7 +917,7 @@ namespace lannera
             // 
             // inputGroup
             // 
-            this.inputGroup.Controls.Add(this.labelPhase3);
+            this.inputGroup.Controls.Add(this.labelDebugBanner);
             this.inputGroup.Controls.Add(this.inputRadioButtonFile);
             this.inputGroup.Controls.Add(this.inputRadioButtonDevice);
             this.inputGroup.Controls.Add(this.avPanel);
@@ -929,17 +929,17 @@ namespace lannera
             this.inputGroup.TabStop = false;
             this.inputGroup.Text = "Input Source:";
             // 
-            // labelPhase3
+            // labelDebugBanner
             // 
-            this.labelPhase3.BackColor = System.Drawing.Color.Red;
-            this.labelPhase3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelPhase3.Location = new System.Drawing.Point(225, 10);
-            this.labelPhase3.Name = "labelPhase3";
-            this.labelPhase3.Size = new System.Drawing.Size(197, 23);
-            this.labelPhase3.TabIndex = 18;
-            this.labelPhase3.Text = "PHASE3 BINARY (/D GIVEN)";
-            this.labelPhase3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.labelPhase3.Visible = false;
+            this.labelDebugBanner.BackColor = System.Drawing.Color.Red;
+            this.labelDebugBanner.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelDebugBanner.Location = new System.Drawing.Point(225, 10);
+            this.labelDebugBanner.Name = "labelDebugBanner";
+            this.labelDebugBanner.Size = new System.Drawing.Size(197, 23);
+            this.labelDebugBanner.TabIndex = 18;
+            this.labelDebugBanner.Text = "PHASE3 BINARY (/D GIVEN)";
+            this.labelDebugBanner.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.labelDebugBanner.Visible = false;
             // 
             // inputRadioButtonFile
             // 
@@ -1540,7 +1540,7 @@ namespace lannera
         private System.Windows.Forms.TabPage tabInput;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.GroupBox inputGroup;
-        private System.Windows.Forms.Label labelPhase3;
+        private System.Windows.Forms.Label labelDebugBanner;
         private System.Windows.Forms.RadioButton inputRadioButtonFile;
         private System.Windows.Forms.RadioButton inputRadioButtonDevice;
         private System.Windows.Forms.Panel avPanel;

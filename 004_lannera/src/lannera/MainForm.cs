@@ -148,7 +148,7 @@ namespace lannera
 
             if (Program.DebugDialogs)
             {
-                this.labelPhase3.Visible = true;
+                this.labelDebugBanner.Visible = true;
             }
 
             Program.StartedSuccessfully = true;
@@ -568,7 +568,7 @@ namespace lannera
             DisableCheckFormValues = true;
 
             JobFile.InputSection inputSection = JobFile.Top.Contents.InputSection;
-            EncoderControl.InputProperties inputp = EncoderControl.GetInputProperties();
+            EncoderControl.InputProperties inputProps = EncoderControl.GetInputProperties();
 
             if (EncoderControl.IsEncoderRunning())
             {
@@ -597,7 +597,7 @@ namespace lannera
             {
                 JobFile.FileInput inputFile = JobFile.Top.Contents.InputSection.FileInput;
 
-                bool validTime = inputp.Duration > 0;
+                bool validTime = inputProps.Duration > 0;
 
                 timelineMain.Enabled = validTime;
                 newToolStripMenuItem.Enabled = true;

@@ -120,7 +120,7 @@ namespace lannera
             numericFecOffset.Name = "numericFecOffset";
             numericFecOffset.Size = new System.Drawing.Size(70, 20);
             numericFecOffset.TabIndex = 52;
-            numericFecOffset.ValueChanged += new System.EventHandler(this.numericRedundantPacketsOffset_ValueChanged);
+            numericFecOffset.ValueChanged += new System.EventHandler(this.numericFecOffset_ValueChanged);
             // 
             // advancedBox
             // 
@@ -667,7 +667,7 @@ namespace lannera
             Parent.OnChangeType((string)comboBoxType.SelectedItem);
         }
 
-        private void numericRedundantPacketsOffset_ValueChanged(object sender, System.EventArgs e)
+        private void numericFecOffset_ValueChanged(object sender, System.EventArgs e)
         {
         }
 
