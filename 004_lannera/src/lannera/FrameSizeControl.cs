@@ -193,7 +193,7 @@ namespace lannera
             String SelectedResolution = (String)comboBoxVideoFrameSize.SelectedItem;
             // Width and height can only be typed when the codec allows custom sizes and resizing
             // is on.
-            bool IsEditable = this.AllowCustom && (SelectedResolution != "No Resize");
+            bool IsEditable = this.AllowCustom && (SelectedResolution != NoResize);
             this.numericWidth.Enabled = IsEditable;
             this.numericHeight.Enabled = IsEditable;
             this.checkBoxMaintainAspectRatio.Enabled = IsEditable;
@@ -251,7 +251,7 @@ namespace lannera
             // boxes.
             if (this.comboBoxVideoFrameSize.Items.IndexOf(fsString) == -1)
             {
-                this.comboBoxVideoFrameSize.SelectedIndex = this.comboBoxVideoFrameSize.Items.IndexOf("Custom");
+                this.comboBoxVideoFrameSize.SelectedIndex = this.comboBoxVideoFrameSize.Items.IndexOf(Custom);
             }
             else
             {
@@ -393,12 +393,12 @@ namespace lannera
             List<String> sizeList = new List<string>();
 
             // Always allow the option of turning resizing off.
-            sizeList.Add("No Resize");
+            sizeList.Add(NoResize);
 
             // Second, add all the common items in order of width.
             if (this.AllowCustom)
             {
-                sizeList.Add("Custom");
+                sizeList.Add(Custom);
 
                 // Add widescreen resolutions first if needed.
                 List<String> widescreenResolutions = new List<string>();
@@ -490,10 +490,10 @@ namespace lannera
             if (s == null)
                 return new Size(0, 0);
 
-            if (s == "Custom")
+            if (s == Custom)
                 return new Size(0, 0);
 
-            if (s == "No Resize")
+            if (s == NoResize)
                 return new Size(0, 0);
 
             // For example, "640x480 (…)" splits into "640", "480" and so on, and only the first
@@ -509,7 +509,7 @@ namespace lannera
             // 0x0 stands for no resizing, which keeps it round-trip with TextToResolution.
             if (size.Width == 0 && size.Height == 0)
             {
-                return "No Resize";
+                return NoResize;
             }
 
             CodecTable.FrameSize frameSize = CodecTable.FindFrameSizeBySize(size.Width, size.Height);
@@ -535,7 +535,7 @@ namespace lannera
 
             // Choosing Custom resets both boxes to 32x32 and reports that size right away, without
             // going through SetFrameSize's limit check.
-            if (item == "Custom")
+            if (item == Custom)
             {
                 this.DisableCheckFormValues++;
                 // Writes are made while DisableCheckFormValues is held, so the ValueChanged
@@ -581,7 +581,7 @@ namespace lannera
             // prevent that from happening (any resolution below 32x32 simply sets no resize)
             if ((int)this.numericWidth.Value < 32)
             {
-                this.comboBoxVideoFrameSize.SelectedItem = "No Resize";
+                this.comboBoxVideoFrameSize.SelectedItem = NoResize;
             }
             else
             {
@@ -610,7 +610,7 @@ namespace lannera
             // prevent that from happening (any resolution below 32x32 simply sets no resize)
             if ((int)this.numericHeight.Value < 32)
             {
-                this.comboBoxVideoFrameSize.SelectedItem = "No Resize";
+                this.comboBoxVideoFrameSize.SelectedItem = NoResize;
             }
             else
             {

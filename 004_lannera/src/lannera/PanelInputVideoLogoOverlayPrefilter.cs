@@ -173,11 +173,11 @@ namespace lannera {
                 {
                     if (prefilter.XCoordinateType == JobFile.VideoLogoOverlayPrefilter.CoordinateTypeEnum.PERCENT)
                     {
-                        comboHorizontalType.SelectedIndex = 0;
+                        comboHorizontalType.SelectedIndex = TYPE_PERCENT;
                     }
                     else
                     {
-                        comboHorizontalType.SelectedIndex = 1;
+                        comboHorizontalType.SelectedIndex = TYPE_PIXELS;
                     }
                     // Offsets are stored as signed invariant-culture strings. A leading minus
                     // means the offset is measured from the right or bottom edge. For example,
@@ -206,11 +206,11 @@ namespace lannera {
                 {
                     if (prefilter.YCoordinateType == JobFile.VideoLogoOverlayPrefilter.CoordinateTypeEnum.PERCENT)
                     {
-                        comboVerticalType.SelectedIndex = 0;
+                        comboVerticalType.SelectedIndex = TYPE_PERCENT;
                     }
                     else
                     {
-                        comboVerticalType.SelectedIndex = 1;
+                        comboVerticalType.SelectedIndex = TYPE_PIXELS;
                     }
                     int.TryParse(str_y, System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out value_y);
                     if (str_y.StartsWith("-"))
