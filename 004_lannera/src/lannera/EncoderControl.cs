@@ -1711,7 +1711,7 @@ namespace lannera
 			List<OutputStats> stats = new List<OutputStats>();
 
 
-			foreach (HelixProducerLib.OutputStats oStat in ((HelixProducerLib.IProducerCtrlStatistics)Producer.Statistics).JobStats.Outputs)
+			foreach (HelixProducerLib.OutputStats oStat in Producer.Statistics.JobStats.Outputs)
 			{
 				OutputStats output = new OutputStats();
 				output.Streams = new List<OutputStreamStats>();

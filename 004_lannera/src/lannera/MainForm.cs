@@ -1950,8 +1950,8 @@ namespace lannera
 
                 // Frames are divided by frames per second to get seconds. For example, frame 450
                 // at 30 fps gives 15.0 s.
-                double dStartFrame = ea.StartFrame / (double)input.VideoFramerate;
-                double dEndFrame = ea.EndFrame / (double)input.VideoFramerate;
+                double dStartFrame = ea.StartFrame / input.VideoFramerate;
+                double dEndFrame = ea.EndFrame / input.VideoFramerate;
 
                 JobFile.FileInput fileInput = JobFile.Top.Contents.InputSection.FileInput;
 

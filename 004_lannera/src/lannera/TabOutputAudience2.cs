@@ -1131,7 +1131,7 @@ namespace lannera {
 				DisableEvents++;
 				this.numericVideoFrameRate.Minimum = 0;
 				this.numericVideoFrameRate.Maximum = 1000;
-				this.numericVideoFrameRate.Value = (decimal)(double)vstream.MaxFramerate;
+				this.numericVideoFrameRate.Value = (decimal)vstream.MaxFramerate;
 				DisableEvents--;
 			} else {
 				List<CodecTable.VideoLevelOption> levelOptions = CodecTable.GetVideoLevelOptions(OutputType, vstream.DisplayedName, vstream.Level, JobFile.Top.Contents.ExpertMode);
@@ -1208,7 +1208,7 @@ namespace lannera {
 					// maxKbpsBitrate starts at 1, so the numeric range is never empty even if
 					// every option has bitrate 0.
 					if (maxKbpsBitrate < vlo.Bitrate / 1000) {
-						maxKbpsBitrate = (int)(vlo.Bitrate / 1000);
+						maxKbpsBitrate = vlo.Bitrate / 1000;
 					}
 				}
 				if (frameSizes.Count > 0) {
@@ -1253,8 +1253,8 @@ namespace lannera {
 			}
 
 			this.checkBoxUseHighQualityResize.Checked = vstream.ResizeQuality;
-			this.numericMaxVideoBufferPreRoll.Value = (decimal)(double)vstream.MaxVideoBufferTime;
-			this.numericMaxKeyFrameInterval.Value = (decimal)(double)vstream.MaxKeyFrameInterval;
+			this.numericMaxVideoBufferPreRoll.Value = (decimal)vstream.MaxVideoBufferTime;
+			this.numericMaxKeyFrameInterval.Value = (decimal)vstream.MaxKeyFrameInterval;
 			this.comboBoxEncodingComplexity.SelectedIndex = (int)vstream.EncodingComplexity;
 			this.comboBoxFrameRateMode.SelectedIndex = (int)vstream.FrameRateMode;
 		}
