@@ -191,8 +191,7 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
       InputSection.SerializeToTree(root);
       OutputSection.SerializeToTree(root, format);
 
-      string xml = rootNode.GenerateXML();
-      return xml;
+      return rootNode.GenerateXML();
     }
 
     public string DeserializeFromString(string xml)

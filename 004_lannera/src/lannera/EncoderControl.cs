@@ -2054,8 +2054,7 @@ namespace lannera
 					break;
 			}
 
-			String str = e.bstrMessageString;
-			Enqueue(new EncoderEventArgs(Type, e.timeStamp, str));
+			Enqueue(new EncoderEventArgs(Type, e.timeStamp, e.bstrMessageString));
 		}
 
 		public static void SetupWorkingDirectory()

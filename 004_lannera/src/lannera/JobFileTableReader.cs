@@ -86,8 +86,7 @@ namespace lannera
                             Dictionary<string, string> row = new Dictionary<string, string>();
                             foreach (string key in encoderSetting.GetAttributes())
                             {
-                                string value = encoderSetting.GetAttributeString("", key, "");
-                                row[key] = value;
+                                row[key] = encoderSetting.GetAttributeString("", key, "");
                             }
                             settingsTable.AddRange(ExpandRow(row));// parser never returns NULL
                         }

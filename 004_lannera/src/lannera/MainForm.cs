@@ -1764,8 +1764,7 @@ namespace lannera
 
         private void aboutToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            About at = new About();
-            at.ShowDialog();
+            new About().ShowDialog();
         }
 
         private void preferencesToolStripMenuItem1_Click(object sender, EventArgs e)

@@ -458,7 +458,6 @@ namespace lannera
                 port = pushDestination.HTTPPort.ToString();
                 username = pushDestination.Username;
                 password = pushDestination.Password;
-                string bf = pushDestination.SavePassword.ToString();
             }
 
             if (advancedPushDestination != null)
@@ -468,7 +467,6 @@ namespace lannera
                 port = advancedPushDestination.Port.ToString();
                 username = "";
                 password = advancedPushDestination.Password;
-                string bf = advancedPushDestination.SavePassword.ToString();
             }
 
             if (multicastDestination != null)
@@ -478,7 +476,6 @@ namespace lannera
                 port = multicastDestination.MulticastPort.ToString();
                 username = "";
                 password = multicastDestination.Password;
-                string bf = multicastDestination.SavePassword.ToString();
             }
 
             if (pullDestination != null)
@@ -487,7 +484,6 @@ namespace lannera
                 port = pullDestination.EncoderListenPort.ToString();
                 password = pullDestination.Password;
                 address = pullDestination.EncoderAddress;
-                string bf = pullDestination.SavePassword.ToString();
             }
 
             if (rtpPushDestination != null)
