@@ -79,8 +79,8 @@ namespace lannera
             this.buttonRemoveOutput = new System.Windows.Forms.Button();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.contextMenuCopyMetadata = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.aaaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.dsdaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyToPlaceholderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.outputPlaceholderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panel5.SuspendLayout();
             this.contextMenuNewOutput.SuspendLayout();
             this.contextMenuCopyMetadata.SuspendLayout();
@@ -714,24 +714,24 @@ namespace lannera
             // contextMenuCopyMetadata
             // 
             this.contextMenuCopyMetadata.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.aaaToolStripMenuItem});
+            this.copyToPlaceholderToolStripMenuItem});
             this.contextMenuCopyMetadata.Name = "contextMenuCopyMetadata";
             this.contextMenuCopyMetadata.Size = new System.Drawing.Size(122, 26);
             this.contextMenuCopyMetadata.Text = "Copy to >";
             // 
-            // aaaToolStripMenuItem
+            // copyToPlaceholderToolStripMenuItem
             // 
-            this.aaaToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.dsdaToolStripMenuItem});
-            this.aaaToolStripMenuItem.Name = "aaaToolStripMenuItem";
-            this.aaaToolStripMenuItem.Size = new System.Drawing.Size(121, 22);
-            this.aaaToolStripMenuItem.Text = "aaaqqq";
+            this.copyToPlaceholderToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.outputPlaceholderToolStripMenuItem});
+            this.copyToPlaceholderToolStripMenuItem.Name = "copyToPlaceholderToolStripMenuItem";
+            this.copyToPlaceholderToolStripMenuItem.Size = new System.Drawing.Size(121, 22);
+            this.copyToPlaceholderToolStripMenuItem.Text = "aaaqqq";
             // 
-            // dsdaToolStripMenuItem
+            // outputPlaceholderToolStripMenuItem
             // 
-            this.dsdaToolStripMenuItem.Name = "dsdaToolStripMenuItem";
-            this.dsdaToolStripMenuItem.Size = new System.Drawing.Size(108, 22);
-            this.dsdaToolStripMenuItem.Text = "dsda";
+            this.outputPlaceholderToolStripMenuItem.Name = "outputPlaceholderToolStripMenuItem";
+            this.outputPlaceholderToolStripMenuItem.Size = new System.Drawing.Size(108, 22);
+            this.outputPlaceholderToolStripMenuItem.Text = "dsda";
             // 
             // TabOutput
             // 
@@ -810,8 +810,8 @@ namespace lannera
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.Button buttonCopyMetadata;
         private System.Windows.Forms.ContextMenuStrip contextMenuCopyMetadata;
-        private System.Windows.Forms.ToolStripMenuItem aaaToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem dsdaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyToPlaceholderToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem outputPlaceholderToolStripMenuItem;
         private System.Windows.Forms.Label labelDiskSpace;
         private System.Windows.Forms.Label labelDiskSpaceNumber;
         private System.Windows.Forms.Label labelOutputFile;
