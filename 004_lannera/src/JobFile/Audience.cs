@@ -405,7 +405,7 @@ namespace JobFile
 		/// the top encoding layer, but only if the user has manually change a
 		/// stream, or used 'MaintainBitrate' mode...
 		/// </summary>
-		public void SetAudioBirate( int bitrate )
+		public void SetAudioBitrate( int bitrate )
 		{
 			if (AudioStream.Enabled)
 			{

@@ -437,17 +437,17 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
       // the caller decides what they become after a load.
       bool oldSuppressSA302 = lannera.Validation._SuppressSA302;
       bool oldSuppressSA303 = lannera.Validation._SuppressSA303;
-      bool oldSuppressSA502 = lannera.Validation._SupressSA502;
+      bool oldSuppressSA502 = lannera.Validation._SuppressSA502;
 
       lannera.Validation._SuppressSA302 = false;
       lannera.Validation._SuppressSA303 = false;
-      lannera.Validation._SupressSA502 = false;
+      lannera.Validation._SuppressSA502 = false;
 
       newTop.DeserializeFromFile(filename);
 
       lannera.Validation._SuppressSA302 = oldSuppressSA302;
       lannera.Validation._SuppressSA303 = oldSuppressSA303;
-      lannera.Validation._SupressSA502 = oldSuppressSA502;
+      lannera.Validation._SuppressSA502 = oldSuppressSA502;
 
       if(newTop.Errors!="")
       {
@@ -522,7 +522,7 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
 
       lannera.Validation._SuppressSA302 = false;
       lannera.Validation._SuppressSA303 = false;
-      lannera.Validation._SupressSA502 = false;
+      lannera.Validation._SuppressSA502 = false;
       
       return ResultEnum.OK;
     }
@@ -585,7 +585,7 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
       {
         lannera.Validation._SuppressSA302 = false;
         lannera.Validation._SuppressSA303 = false;
-        lannera.Validation._SupressSA502 = false;
+        lannera.Validation._SuppressSA502 = false;
       }
 
       return result;
@@ -603,7 +603,7 @@ lannera.Log.LogTimerCall("ChangeTimer_Tick");
       // A new job starts with these checks suppressed, while loading or saving turns them back on.
       lannera.Validation._SuppressSA302 = true;
       lannera.Validation._SuppressSA303 = true;
-      lannera.Validation._SupressSA502 = true;
+      lannera.Validation._SuppressSA502 = true;
       
       return ResultEnum.OK;
     }

@@ -18,7 +18,7 @@ namespace lannera
         /// </summary>
         public static bool _SuppressSA302 = false;
         public static bool _SuppressSA303 = false;
-        public static bool _SupressSA502 = false;
+        public static bool _SuppressSA502 = false;
 
         /// <summary>
         /// True while the last check of the edited job reported an error-level message; MainForm
@@ -125,7 +125,7 @@ namespace lannera
         {
             return (messageID == 302 && _SuppressSA302)
                 || (messageID == 303 && _SuppressSA303)
-                || (messageID == 502 && _SupressSA502);
+                || (messageID == 502 && _SuppressSA502);
         }
 
         private static List<SettingsAdvisorItem> ToNotices(List<EncoderControl.ValidationError> messages)
