@@ -40,6 +40,8 @@ namespace lannera.Tests
 					job.InputSection.VideoResizePrefilter.Width = 320;
 					job.InputSection.VideoResizePrefilter.Height = 240;
 					job.InputSection.DeinterlacePrefilter.Enabled = true;
+					job.InputSection.DeinterlacePrefilter.Manual = true;
+					job.InputSection.DeinterlacePrefilter.InverseTelecine = true;
 
 					Output rm = job.OutputSection.AddNewOutput(Output.OutputTypeEnum.RA_RV, "");
 					Audience high = new Audience(Output.OutputTypeEnum.RA_RV);
@@ -98,6 +100,7 @@ namespace lannera.Tests
 					Assert.Equal(Destination.TransportEnum.TCP, Assert.IsType<HelixRTPPushDestination>(loaded.OutputSection.Outputs[1].Destinations[0]).Transport);
 					Assert.Equal(Destination.TransportEnum.TCP, Assert.IsType<HelixRTPMulticastDestination>(loaded.OutputSection.Outputs[1].Destinations[1]).Transport);
 					Assert.Equal(saved, loaded.Serialize(Top.SerializeFormat.FILE));
+					Assert.NotNull(Top.CreateFromString(saved.Replace("Level=\"NA\"", "Level=\"\"")));
 				});
 			}
 			finally

@@ -440,8 +440,9 @@ namespace JobFile
 
 		private string Capitalize(string s)
 		{
-			// Throws on an empty string; Level is only passed here when it is neither "na" nor
-			// "auto".
+			// An empty string is returned as it is; Level is only passed here when it is neither
+			// "na" nor "auto".
+			if (s == "") return s;
 			return s.Substring(0,1).ToUpper() + s.Substring(1).ToLower();
 		}
 
