@@ -268,8 +268,10 @@ namespace JobFile
 				switch (videoLevelOption.FrameSizeConstraint)
 				{
 					case lannera.CodecTable.VideoLevelOption.FrameSizeConstraintEnum.NONE:
-						// With no size limit the function returns before the bitrates are capped,
-						// so they may still exceed the option.
+						// With no size limit only the bitrates are capped.
+						if (MaxBitrate > videoLevelOption.Bitrate) MaxBitrate = videoLevelOption.Bitrate;
+						if (AvgBitrate > videoLevelOption.Bitrate) AvgBitrate = videoLevelOption.Bitrate;
+
 						return;
 
 					case lannera.CodecTable.VideoLevelOption.FrameSizeConstraintEnum.FIXED_RESOLUTION:
